@@ -1,0 +1,8 @@
+/*
+ * Where the player is: the menus or a game in play.
+ */
+public enum GameScreen
+{
+	mainMenu,
+	GameScreen
+}

@@ -1,0 +1,6 @@
+/*
+ * Play mode setting of GamehandlerScript. No script names a value yet.
+ */
+public enum PlayModes
+{
+}

@@ -1,0 +1,10 @@
+/*
+ * The shop tab to open.
+ */
+public enum ShopItems
+{
+	BallShop,
+	OpponentShop,
+	AvatarShop,
+	CoinShop
+}

@@ -1,0 +1,8 @@
+/*
+ * Scroll direction of a page view.
+ */
+public enum eScrollType
+{
+	ScorllVertical,
+	ScorllHorizontal
+}

@@ -1,0 +1,60 @@
+// Stand-in for the Unity engine (not Unity's code): the few uGUI types the scripts use (Text, RawImage, Button),
+// UnityEvent, and EventSystem — plain data; a Host.Tap on a Button's object invokes its onClick.
+using System;
+using System.Collections.Generic;
+using UnityEngine.Events;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+
+    /// <summary>A list of listeners. Instantiate copies it, pointing listeners on copied objects at the copies
+    /// (as Unity does for the calls wired in the inspector).</summary>
+    [Serializable]
+    public class UnityEvent
+    {
+        readonly List<UnityAction> calls = new List<UnityAction>();
+        public void AddListener(UnityAction call) => calls.Add(call);
+        public void RemoveListener(UnityAction call) => calls.Remove(call);
+        public void RemoveAllListeners() => calls.Clear();
+        public void Invoke() { foreach (var call in calls.ToArray()) call(); }
+    }
+}
+
+namespace UnityEngine.UI
+{
+    [RequireComponent(typeof(RectTransform))]
+    public class Graphic : Behaviour
+    {
+        public Color color { get; set; } = Color.white;
+    }
+
+    public class Text : Graphic
+    {
+        public string text { get; set; } = "";
+        public Font font { get; set; }
+        public int fontSize { get; set; } = 14;
+    }
+
+    public class RawImage : Graphic
+    {
+        public Texture texture { get; set; }
+    }
+
+    [RequireComponent(typeof(RectTransform))]
+    public class Button : Behaviour
+    {
+        [Serializable] public class ButtonClickedEvent : UnityEvent { }
+
+        public bool interactable { get; set; } = true;
+        public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+    }
+}
+
+namespace UnityEngine.EventSystems
+{
+    public class EventSystem : Behaviour
+    {
+        public static EventSystem current => Object.FindObjectOfType<EventSystem>();
+    }
+}
