@@ -17,6 +17,8 @@ public static partial class GameScenes
         public GameManager Game;
         public GUIManager GuiManager;
         public GameObject GameController;
+        /// <summary>Old-style pages (GUIButton prefabCreate targets) by name, for the old menu to join up.</summary>
+        public Dictionary<string, GameObject> Pages = new Dictionary<string, GameObject>();
     }
 
     public static void Register()
