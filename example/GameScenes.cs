@@ -67,7 +67,6 @@ public static partial class GameScenes
         controller.AddComponent<Achievements>();
         controller.AddComponent<GamehandlerScript>();
         controller.AddComponent<GameManagerScripty>();
-        controller.AddComponent<QualityManager>();
         controller.AddComponent<MspoPushNotitcation>();
         controller.AddComponent<ResizingDefaultSizes>();
 
