@@ -21,6 +21,7 @@ public static partial class GameScenes
         gui.lockWallTextureflag = new bool[3];
         gui.lockCoinTextureFlag = new bool[4];
         Blank.Fill(gui, "mysoccerKitBall:4");
+        scene.GameController.GetComponent<VideoAddsScript>().guiEventManager = gui;
 
         GameObject shop = Host.Prefab("ShopScreen");
         ShopScreenManager manager = shop.AddComponent<ShopScreenManager>();
@@ -37,7 +38,9 @@ public static partial class GameScenes
         manager.FreeVideo2 = ShopButton(shop, "FreeVideo2").gameObject;
         foreach (string name in new[] { "1_BackBtn", "4_SoccerkitBtn", "CoinShop" })
             ShopButton(shop, name);
-        manager.CoinShop = Blank.Element<GUITexture>(shop.transform, "CoinShopPanel").gameObject;
+        GUITexture panel = Blank.Element<GUITexture>(shop.transform, "CoinShopPanel");
+        panel.texture = Blank.Texture(panel.name);
+        manager.CoinShop = panel.gameObject;
         string[] counters = { "", "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11" };
         for (int i = 0; i < counters.Length; i++)
         {

@@ -164,13 +164,14 @@ public class ShopTests
     [Fact]
     public void FreeVideosCountDownAddCoinsAndUnlockTheItem()
     {
-        Open();
+        Open(("Unlock3", 1));
+        Assert.True(Locked(2));
         Game.Run("tap FreeVideo");
         Assert.True(Game.Asked("Show_Video_Ads 1 -> true"));
         Assert.Equal((0, "0"), (Saved(0), Label(0).text));
         Assert.Equal(1, PlayerPrefs.GetInt("Unlock1"));
         Assert.False(Shop.FreeVide.activeSelf);
-        Assert.False(Locked(0));
+        Assert.False(Locked(0) || Locked(2));
         Assert.True(Gui.lockBallTextureflag[0]);
         Assert.Equal(0, Coins);
 
