@@ -7,37 +7,6 @@ public static partial class GameScenes
     static partial void OldMenuPages(Scene scene)
     {
         GuiEventManager gui = scene.Gui;
-        if (gui.costofBalls.Length == 0)
-        {
-            gui.costofBalls = new[] { 0, 200, 300, 400 };
-            gui.lockBallTextureflag = new[] { true, false, false, false };
-        }
-        if (gui.costOfStadium.Length == 0)
-        {
-            gui.costOfStadium = new[] { 0, 250, 350, 450 };
-            gui.lockStadiumTextureflag = new[] { true, false, false, false };
-        }
-        if (gui.costofWalls.Length == 0)
-        {
-            gui.costofWalls = new[] { 0, 100, 150, 200 };
-            gui.lockWallTextureflag = new[] { true, false, false, false };
-        }
-        if (gui.costofAvatar.Length == 0)
-        {
-            gui.costofAvatar = new[] { 0, 100, 200, 300, 400, 500 };
-            gui.lockAvatarTextureflag = new[] { true, false, false, false, false, false };
-        }
-        if (gui.costofOpponent.Length == 0)
-        {
-            gui.costofOpponent = new[] { 0, 300, 600, 900 };
-            gui.lockOpponentTextureflag = new[] { true, false, false, false };
-        }
-        if (gui.CoinsValue.Length == 0)
-        {
-            gui.CoinsValue = new[] { 1000, 2500, 5000, 10000, 25000, 50000 };
-            gui.lockCoinTextureFlag = new bool[6];
-        }
-
         GameObject menu = Page(scene, "Main Menu "), career = Page(scene, "Career2"), arcade = Page(scene, "Arcade1");
         GameObject shop = Page(scene, "Shop"), item = Page(scene, "ItemDetails"), coins = Page(scene, "Coins");
         GameObject profile = Page(scene, "Profile"), options = Page(scene, "Options"), pause = Page(scene, "PauseMenu");
