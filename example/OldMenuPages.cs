@@ -11,7 +11,7 @@ public static partial class GameScenes
         GameObject shop = Page(scene, "Shop"), item = Page(scene, "ItemDetails"), coins = Page(scene, "Coins");
         GameObject profile = Page(scene, "Profile"), options = Page(scene, "Options"), pause = Page(scene, "PauseMenu");
         scene.Pages.TryGetValue("MySoccerKit", out GameObject kit);
-        GameObject[] toKit = kit != null ? new[] { kit } : new GameObject[0];
+        GameObject[] toKit = Present(kit), toLoading = Present(scene.MainScreens.Find(p => p.name == "Freekick"));
         gui.ball = gui.itemdetails = item;
         gui.cantBuy = coins;
 
@@ -24,16 +24,16 @@ public static partial class GameScenes
         foreach (GUIButton button in slide.buttons)
             button.guiButtonAnimation = button.gameObject.AddComponent<GUIButtonAnimation>();
         Closes(slide.buttons[2], menu);
+        Closes(slide.buttons[3], menu);
         Closes(Button(menu, "Profile", profile), menu);
         Closes(Button(menu, "Options", options), menu);
         Button(menu, "RemoveAds");
         Button(menu, "dropDown").index = 2;
 
-        GameObject loading = scene.Pages.TryGetValue("LoadingScreen", out GameObject found) ? found : LoadingPage(scene);
         foreach (string mode in new[] { "careerPlay", "careerAuto", "PracticeManual" })
-            Closes(Button(career, mode, loading), career);
+            Closes(Button(career, mode, toLoading), career);
         foreach (string mode in new[] { "Penalty", "FreeKickAuto", "FreeKickManual" })
-            Closes(Button(arcade, mode, loading), arcade);
+            Closes(Button(arcade, mode, toLoading), arcade);
 
         Closes(Button(shop, "Back"), shop);
         foreach (string tab in new[] { "Ball", "Stadium", "Wall", "Avatar", "Opponents" })
@@ -83,7 +83,7 @@ public static partial class GameScenes
             hide.RetryHide = Named(gameOver, "RetryHide");
             hide.Retry2 = Named(gameOver, "Retry2");
         }
-        GameObject gamePause = scene.Screens.Find(p => p.name == "GamePause");
+        GameObject gamePause = scene.Screens.Find(p => p.name == "Pause");
         if (gamePause != null)
             gamePause.AddComponent<HideShopScript>().HideShopbutton = Named(gamePause, "HideShopbutton");
 
@@ -125,6 +125,12 @@ public static partial class GameScenes
         return labels;
     }
 
+    /// <summary>Another builder's prefab as a button's target, when it is there.</summary>
+    static GameObject[] Present(GameObject prefab)
+    {
+        return prefab != null ? new[] { prefab } : new GameObject[0];
+    }
+
     static void Closes(GUIButton button, GameObject page)
     {
         button.prefabDelete = new[] { page };
@@ -134,19 +140,10 @@ public static partial class GameScenes
     static GameObject Named(GameObject screen, string name)
     {
         Transform child = System.Array.Find(screen.GetComponentsInChildren<Transform>(true), t => t.name == name);
-        return child != null ? child.gameObject : Blank.Child(screen.transform, name);
-    }
-
-    /// <summary>The old loading page: a filling bar, then the TaptoPlay button that starts the game.</summary>
-    static GameObject LoadingPage(Scene scene)
-    {
-        GameObject page = Page(scene, "LoadingScreen");
-        page.AddComponent<GUITexture>().pixelInset = new Rect(-200, -10, 400, 20);
-        LoadingScreen bar = Blank.Fill(page.AddComponent<LoadingScreen>(), "displayimage:11", "displayimage1:11");
-        bar.isLodingBar = true;
-        bar.taptoPlay = Button(page, "TaptoPlay").GetComponent<GUITexture>();
-        bar.deleteprefab = page;
-        bar.loadingtunePref = Host.Prefab("LoadingTune");
-        return page;
+        if (child != null)
+            return child.gameObject;
+        GUITexture blank = Blank.Element<GUITexture>(screen.transform, name);
+        blank.texture = Blank.Texture(name);
+        return blank.gameObject;
     }
 }
