@@ -49,6 +49,7 @@ public class LoadingScreenManager : GUIItemsManager {
 		Destroy(loadingtuneclone);
 		
 	    }
+		checkUserButtonInput();
 	}
 	
 	public override void OnExitAnimationCompleted ()
