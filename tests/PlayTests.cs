@@ -166,6 +166,8 @@ public class PlayTests
             Assert.Equal(3, Application.loadedLevel);
             Assert.NotSame(game, GameManager.instance);
         }
+        Game.Run("open GameOver", "tap 3_ShopBtn");
+        Assert.Equal("ShopScreen(Clone)", Screens.mcurScreen.name);
         Assert.Empty(Host.Errors);
     }
 
