@@ -7,62 +7,62 @@ public static partial class GameScenes
     static partial void OldMenuPages(Scene scene)
     {
         GuiEventManager gui = scene.Gui;
-        GameObject menu = Page(scene, "Main Menu "), career = Page(scene, "Career2"), arcade = Page(scene, "Arcade1");
-        GameObject shop = Page(scene, "Shop"), item = Page(scene, "ItemDetails"), coins = Page(scene, "Coins");
-        GameObject profile = Page(scene, "Profile"), options = Page(scene, "Options"), pause = Page(scene, "PauseMenu");
+        GameObject menu = Old.Page(scene, "Main Menu "), career = Old.Page(scene, "Career2"), arcade = Old.Page(scene, "Arcade1");
+        GameObject shop = Old.Page(scene, "Shop"), item = Old.Page(scene, "ItemDetails"), coins = Old.Page(scene, "Coins");
+        GameObject profile = Old.Page(scene, "Profile"), options = Old.Page(scene, "Options"), pause = Old.Page(scene, "PauseMenu");
         scene.Pages.TryGetValue("MySoccerKit", out GameObject kit);
-        GameObject[] toKit = Present(kit), toLoading = Present(scene.MainScreens.Find(p => p.name == "Freekick"));
+        GameObject[] toKit = Old.Present(kit), toLoading = Old.Present(scene.MainScreens.Find(p => p.name == "Freekick"));
         gui.ball = gui.itemdetails = item;
         gui.cantBuy = coins;
 
         menu.tag = "leftAlign";
-        guiTextManager menuLabels = Labels(menu, "Name", "Xp", "Coins", "PenaltyLast", "FreeKickBest", "FreeKickLast", "PenaltyBest");
+        guiTextManager menuLabels = Old.Labels(menu, "Name", "Xp", "Coins", "PenaltyLast", "FreeKickBest", "FreeKickLast", "PenaltyBest");
         menuLabels.isMainmenu = menuLabels.isLcdInfo = true;
         menuLabels.level = Blank.Element<GUITexture>(menu.transform, "level");
         GUIButtonManager slide = menu.AddComponent<GUIButtonManager>();
-        slide.buttons = new[] { Button(menu, "Career", career), Button(menu, "Arcade", arcade), Button(menu, "Shop", shop), Button(menu, "MySoccerKit", toKit) };
+        slide.buttons = new[] { Old.Button(menu, "Career", career), Old.Button(menu, "Arcade", arcade), Old.Button(menu, "Shop", shop), Old.Button(menu, "MySoccerKit", toKit) };
         foreach (GUIButton button in slide.buttons)
             button.guiButtonAnimation = button.gameObject.AddComponent<GUIButtonAnimation>();
-        Closes(slide.buttons[2], menu);
-        Closes(slide.buttons[3], menu);
-        Closes(Button(menu, "Profile", profile), menu);
-        Closes(Button(menu, "Options", options), menu);
-        Button(menu, "RemoveAds");
-        Button(menu, "dropDown").index = 2;
+        Old.Closes(slide.buttons[2], menu);
+        Old.Closes(slide.buttons[3], menu);
+        Old.Closes(Old.Button(menu, "Profile", profile), menu);
+        Old.Closes(Old.Button(menu, "Options", options), menu);
+        Old.Button(menu, "RemoveAds");
+        Old.Button(menu, "dropDown").index = 2;
 
         foreach (string mode in new[] { "careerPlay", "careerAuto", "PracticeManual" })
-            Closes(Button(career, mode, toLoading), career);
+            Old.Closes(Old.Button(career, mode, toLoading), career);
         foreach (string mode in new[] { "Penalty", "FreeKickAuto", "FreeKickManual" })
-            Closes(Button(arcade, mode, toLoading), arcade);
+            Old.Closes(Old.Button(arcade, mode, toLoading), arcade);
 
-        Closes(Button(shop, "Back"), shop);
+        Old.Closes(Old.Button(shop, "Back"), shop);
         foreach (string tab in new[] { "Ball", "Stadium", "Wall", "Avatar", "Opponents" })
-            Button(shop, tab, item);
-        Button(shop, "MoreCoin", coins);
-        Button(shop, "MysoccerKit", toKit);
-        guiTextManager itemLabels = Labels(item);
+            Old.Button(shop, tab, item);
+        Old.Button(shop, "MoreCoin", coins);
+        Old.Button(shop, "MysoccerKit", toKit);
+        guiTextManager itemLabels = Old.Labels(item);
         itemLabels.isitemDetail = true;
         itemLabels.totalcoins = Blank.Element<GUIText>(item.transform, "TotalCoins");
         itemLabels.coinneeded = Blank.Element<GUIText>(item.transform, "CoinsNeeded");
-        Button(item, "Buy");
-        Labels(coins, "MoreCoins", "TotalCoins").iscantBuy = true;
-        Button(coins, "BuyCoin");
+        Old.Button(item, "Buy");
+        Old.Labels(coins, "MoreCoins", "TotalCoins").iscantBuy = true;
+        Old.Button(coins, "BuyCoin");
 
-        Labels(profile, "FullName", "Age", "Nationality");
+        Old.Labels(profile, "FullName", "Age", "Nationality");
         Blank.Element<GUITexture>(profile.transform, "avatar").gameObject.AddComponent<ChangeTexture>();
         foreach (string name in new[] { "LeftClick", "RightClick", "Ok" })
-            Button(profile, name);
-        Closes(Button(profile, "editCancel"), profile);
-        Closes(Button(profile, "Cancel"), profile);
-        Closes(Button(options, "settingCancel"), options);
+            Old.Button(profile, name);
+        Old.Closes(Old.Button(profile, "editCancel"), profile);
+        Old.Closes(Old.Button(profile, "Cancel"), profile);
+        Old.Closes(Old.Button(options, "settingCancel"), options);
 
         foreach (string name in new[] { "Resume", "Retry", "Continue", "PenaltyContinue", "FreeKickContinue" })
-            Closes(Button(pause, name), pause);
-        Closes(Button(pause, "Home", menu), pause);
+            Old.Closes(Old.Button(pause, name), pause);
+        Old.Closes(Old.Button(pause, "Home", menu), pause);
         GameManager game = scene.Game;
         foreach (GameObject play in new[] { game.careerGamePlaypref, game.PracticeGamePlaypref, game.Arcadepenaltyprefab, game.ArcadefreeGamePlaypref })
-            if (play != null && play.transform.Find("Pause") == null)
-                Button(play, "Pause", pause);
+            if (play != null)
+                Old.Button(play, "Pause", pause);
         if (game.ArcadefreeGamePlaypref != null)
         {
             DefenderDisable defenders = game.ArcadefreeGamePlaypref.AddComponent<DefenderDisable>();
@@ -79,13 +79,13 @@ public static partial class GameScenes
         if (gameOver != null)
         {
             HideMenuScript hide = gameOver.AddComponent<HideMenuScript>();
-            hide.HideMenuButton = Named(gameOver, "HideMenuButton");
-            hide.RetryHide = Named(gameOver, "RetryHide");
-            hide.Retry2 = Named(gameOver, "Retry2");
+            hide.HideMenuButton = Old.Shown(gameOver, "HideMenuButton").gameObject;
+            hide.RetryHide = Old.Shown(gameOver, "RetryHide").gameObject;
+            hide.Retry2 = Old.Shown(gameOver, "Retry2").gameObject;
         }
         GameObject gamePause = scene.Screens.Find(p => p.name == "Pause");
         if (gamePause != null)
-            gamePause.AddComponent<HideShopScript>().HideShopbutton = Named(gamePause, "HideShopbutton");
+            gamePause.AddComponent<HideShopScript>().HideShopbutton = Old.Shown(gamePause, "HideShopbutton").gameObject;
 
         GameObject shopScreen = scene.Screens.Find(p => p.name == "ShopScreen");
         if (shopScreen != null)
@@ -104,46 +104,47 @@ public static partial class GameScenes
         new GameObject("Persistent").AddComponent<DontDestroy>();
     }
 
-    static GameObject Page(Scene scene, string name)
+    /// <summary>The old menu builder's helpers.</summary>
+    static class Old
     {
-        return scene.Pages[name] = Host.Prefab(name);
-    }
+        public static GameObject Page(Scene scene, string name)
+        {
+            return scene.Pages[name] = Host.Prefab(name);
+        }
 
-    static GUIButton Button(GameObject page, string name, params GameObject[] create)
-    {
-        GUITexture texture = Blank.Element<GUITexture>(page.transform, name);
-        GUIButton button = texture.gameObject.AddComponent<GUIButton>();
-        texture.texture = button.normalTexture = Blank.Texture(name);
-        button.prefabCreate = create;
-        return button;
-    }
+        public static GUIButton Button(GameObject page, string name, params GameObject[] create)
+        {
+            GUITexture texture = Shown(page, name);
+            GUIButton button = texture.gameObject.AddComponent<GUIButton>();
+            button.normalTexture = (Texture2D)texture.texture;
+            button.prefabCreate = create;
+            return button;
+        }
 
-    static guiTextManager Labels(GameObject page, params string[] names)
-    {
-        guiTextManager labels = page.AddComponent<guiTextManager>();
-        labels.guiText = System.Array.ConvertAll(names, name => Blank.Element<GUIText>(page.transform, name));
-        return labels;
-    }
+        public static guiTextManager Labels(GameObject page, params string[] names)
+        {
+            guiTextManager labels = page.AddComponent<guiTextManager>();
+            labels.guiText = System.Array.ConvertAll(names, name => Blank.Element<GUIText>(page.transform, name));
+            return labels;
+        }
 
-    /// <summary>Another builder's prefab as a button's target, when it is there.</summary>
-    static GameObject[] Present(GameObject prefab)
-    {
-        return prefab != null ? new[] { prefab } : new GameObject[0];
-    }
+        /// <summary>Another builder's prefab as a button's target, when it is there.</summary>
+        public static GameObject[] Present(GameObject prefab)
+        {
+            return prefab != null ? new[] { prefab } : new GameObject[0];
+        }
 
-    static void Closes(GUIButton button, GameObject page)
-    {
-        button.prefabDelete = new[] { page };
-    }
+        public static void Closes(GUIButton button, GameObject page)
+        {
+            button.prefabDelete = new[] { page };
+        }
 
-    /// <summary>A child of a screen prefab by name, or a blank one when the screen has none.</summary>
-    static GameObject Named(GameObject screen, string name)
-    {
-        Transform child = System.Array.Find(screen.GetComponentsInChildren<Transform>(true), t => t.name == name);
-        if (child != null)
-            return child.gameObject;
-        GUITexture blank = Blank.Element<GUITexture>(screen.transform, name);
-        blank.texture = Blank.Texture(name);
-        return blank.gameObject;
+        /// <summary>A GUITexture element showing a blank texture of its name.</summary>
+        public static GUITexture Shown(GameObject parent, string name)
+        {
+            GUITexture texture = Blank.Element<GUITexture>(parent.transform, name);
+            texture.texture = Blank.Texture(name);
+            return texture;
+        }
     }
 }
