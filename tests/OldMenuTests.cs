@@ -117,7 +117,7 @@ public class OldMenuTests
         Game.Run("tap dropDown", "wait 2");
         Assert.Equal((new Vector3(0.39f, 0.41f, -3f), new Vector3(0.39f, -0.05f, -3f)), (GameObject.Find("Shop").transform.position, GameObject.Find("MySoccerKit").transform.position));
         Game.Run("tap RemoveAds", "tap Profile", "tap RightClick");
-        Assert.True(Game.Asked("InAppNonConsumable"));
+        Assert.True(Game.Asked("InAppNonConsumable 0 -> false"));
         Assert.Equal(0, PlayerPrefs.GetInt("BBRemoveAdds"));
         Assert.Equal("Avatar1", Game.Find<GUITexture>("avatar").texture.name);
         Game.Run("tap LeftClick", "tap LeftClick", "tap Ok");
