@@ -84,6 +84,8 @@ public static class Commands
             shown += " [" + (guiTexture.texture != null ? guiTexture.texture.name : "") + "]";
         if (image != null)
             shown += " [" + (image.texture != null ? image.texture.name : "") + "]";
+        if (item.GetComponent<TextField>() != null)
+            shown += " {" + item.GetComponent<TextField>().textFieldValue + "}";
         if (item.GetComponent<GUIItemButton>() != null || item.GetComponent<GUIButton>() != null || item.GetComponent<Button>() != null)
             shown += " (button)";
         return shown.Length > 0 ? shown : null;
