@@ -133,7 +133,11 @@ public class MenuTests
     public void MainMenuScreenSoundStoreGamesServicesAndBack()
     {
         Game.Start();
-        Game.Run("tap 7_StatsBtn", "open MainMenu", "tap MainMenu(Clone)/Sound_Off");
+        Game.Run("tap 7_StatsBtn");
+        AudioListener.volume = 0.5f;
+        Game.Run("open MainMenu");
+        Assert.Equal(1, AudioListener.volume);
+        Game.Run("tap MainMenu(Clone)/Sound_Off");
         Assert.Equal(0, AudioListener.volume);
         Assert.False(GuiEventManager.instance.isvolume);
         Game.Run("tap MainMenu(Clone)/Sound_On");
