@@ -55,8 +55,8 @@ public class MenuTests
         Assert.Equal("Avatar2", Texture("MainMenu(Clone)/_Avatar"));
         Assert.Equal(0, AudioListener.volume);
         Assert.Equal(new[] { false, true, false }, GuiEventManager.instance.lockBallTextureflag);
-        Assert.Equal("1234", Game.Find<Text>("_TotalXp").text);
-        Assert.Equal("250", Game.Find<Text>("_TotalCoin").text);
+        Assert.Equal("1234", Game.Find<Text>("MainMenuRewardMob/_TotalXp").text);
+        Assert.Equal("250", Game.Find<Text>("MainMenuRewardMob/_TotalCoin").text);
         Assert.Empty(Host.Errors);
     }
 
@@ -133,7 +133,7 @@ public class MenuTests
     public void MainMenuScreenSoundStoreGamesServicesAndBack()
     {
         Game.Start();
-        Game.Run("tap 7_StatsBtn");
+        Game.Run("tap MainMenuRewardMob/7_StatsBtn");
         AudioListener.volume = 0.5f;
         Game.Run("open MainMenu");
         Assert.Equal(1, AudioListener.volume);
@@ -156,13 +156,13 @@ public class MenuTests
     public void RemoveAdsIsBoughtOnlyThroughTheUguiMenuWhenTheStorePays()
     {
         Game.Start();
-        Game.Run("tap 5_RemoveAds");
+        Game.Run("tap MainMenuRewardMob/5_RemoveAds");
         Assert.True(Game.Asked("InAppNonConsumable 1 -> false"));
-        Assert.True(Game.Active("5_RemoveAds"));
+        Assert.True(Game.Active("MainMenuRewardMob/5_RemoveAds"));
         DeviceServices.Store = (type, id) => true;
         Game.Run("open MainMenu", "tap MainMenu(Clone)/5_RemoveAds");
         Assert.Equal(0, PlayerPrefs.GetInt("BBRemoveAdds"));
-        Game.Run("tap 5_RemoveAds");
+        Game.Run("tap MainMenuRewardMob/5_RemoveAds");
         Assert.Equal(1, PlayerPrefs.GetInt("BBRemoveAdds"));
         Assert.False(Game.Active("MainMenuRewardMob/5_RemoveAds"));
         Assert.Empty(Host.Errors);
@@ -172,27 +172,27 @@ public class MenuTests
     public void UguiMenuSoundIsSavedAndButtonsOpenScreensOrScenes()
     {
         Game.Start();
-        Game.Run("tap Sound_On");
+        Game.Run("tap MainMenuRewardMob/Sound_On");
         Assert.Equal((0f, 1), (AudioListener.volume, PlayerPrefs.GetInt("Sound")));
-        Assert.False(Game.Active("Sound_On"));
+        Assert.False(Game.Active("MainMenuRewardMob/Sound_On"));
         Reload();
-        Assert.True(Game.Active("Sound_Off") && !Game.Active("Sound_On"));
-        Game.Run("tap Sound_Off");
+        Assert.True(Game.Active("MainMenuRewardMob/Sound_Off") && !Game.Active("MainMenuRewardMob/Sound_On"));
+        Game.Run("tap MainMenuRewardMob/Sound_Off");
         Assert.Equal((1f, 0), (AudioListener.volume, PlayerPrefs.GetInt("Sound")));
-        Assert.True(Game.Active("Sound_On") && !Game.Active("Sound_Off"));
+        Assert.True(Game.Active("MainMenuRewardMob/Sound_On") && !Game.Active("MainMenuRewardMob/Sound_Off"));
         foreach ((string button, string screen, bool hides) in new[] { ("1_CareerBtn", "MysoccerKit", true), ("3_ShopBtn", "ShopScreen", true), ("4_SoccerkitBtn", "MysoccerKit", true), ("7_StatsBtn", "Stats", true), ("CoinShop", "ShopScreen", true), ("Settings", "Settings", false) })
         {
             Reload();
-            Game.Run("tap " + button);
+            Game.Run("tap MainMenuRewardMob/" + button);
             Assert.Equal(screen + "(Clone)", Screen());
             Assert.Equal(hides, !Game.Active("MainMenuRewardMob"));
         }
         Assert.Equal(ShopItems.BallShop, GameManager.instance._shopItems);
-        Game.Run("tap 2_ArcadeBtn");
+        Game.Run("tap MainMenuRewardMob/2_ArcadeBtn");
         Assert.Equal("Arcade(Clone)", Screen("SubScreen"));
         foreach ((string button, string scene) in new[] { ("Tournament", "MSportsScene"), ("Offline", "Football_Stadium"), ("BackToMenu", "MainMenuScene") })
         {
-            Game.Run("tap " + button);
+            Game.Run("tap MainMenuRewardMob/" + button);
             Assert.Equal(scene, Application.loadedLevelName);
         }
     }
@@ -202,16 +202,16 @@ public class MenuTests
     {
         MSportsConstants._BackButtonEnable = false;
         Game.Start(("Unlock6", 1));
-        Game.Run("tap Tournament");
+        Game.Run("tap MainMenuRewardMob/Tournament");
         Assert.Equal(GameSceneHandler.eGameStates.M_Sports_Mode, GameSceneHandler.Instance._eGameStates);
-        Assert.False(Game.Find<GUIItemButton>("BackButton").enabled);
+        Assert.False(Game.Find<GUIItemButton>("MainMenuRewardMob/BackButton").enabled);
         Game.Run("wait 1.5");
-        Assert.True(Game.Find<GUIItemButton>("BackButton").enabled);
-        Game.Run("tap Tournament");
-        Assert.True(Game.Find<GUIItemButton>("BackButton").enabled);
+        Assert.True(Game.Find<GUIItemButton>("MainMenuRewardMob/BackButton").enabled);
+        Game.Run("tap MainMenuRewardMob/Tournament");
+        Assert.True(Game.Find<GUIItemButton>("MainMenuRewardMob/BackButton").enabled);
         int started = MSportsHandler.Instance.GamesStarted;
         Goalkeeper.instance.countrygoalkeeper = (CountryGoalkeeper)2;
-        Host.Tap(GameObject.Find("PlayMsport"));
+        Host.Tap(GameObject.Find("MainMenuRewardMob/PlayMsport"));
         Assert.Equal(started + 1, MSportsHandler.Instance.GamesStarted);
         Assert.Equal("LoadingScreen(Clone)", Screen());
         Assert.Equal("goalkeeperTextures2", Goalkeeper.instance.GetComponent<Renderer>().material.mainTexture.name);
@@ -234,14 +234,14 @@ public class MenuTests
     public void AreYouSureYesLoadsMainMenuSceneNoAndEscapeHideIt()
     {
         Game.Start();
-        Game.Run("tap MainMenu");
+        Game.Run("tap MainMenuRewardMob/MainMenu");
         Assert.True(Game.Active("AreYouSure"));
-        Game.Run("tap No");
+        Game.Run("tap AreYouSure/No");
         Assert.False(Game.Active("AreYouSure"));
-        Game.Run("tap MainMenu", "tap Yes");
+        Game.Run("tap MainMenuRewardMob/MainMenu", "tap AreYouSure/Yes");
         Assert.Equal("MainMenuScene", Application.loadedLevelName);
         Assert.False(Game.Active("AreYouSure"));
-        Game.Run("tap MainMenu", "key Escape");
+        Game.Run("tap MainMenuRewardMob/MainMenu", "key Escape");
         Assert.False(Game.Active("AreYouSure"));
         Assert.Empty(Host.Errors);
     }
@@ -253,7 +253,7 @@ public class MenuTests
         foreach ((string key, string value) in new[] { ("FullName", "Ann Lee"), ("sex", "Female"), ("Age", "19"), ("nationality", "Peru"), ("footpreference", "Left") })
             PlayerPrefs.SetString("Player_" + key, value);
         Reload();
-        Game.Run("tap 7_StatsBtn");
+        Game.Run("tap MainMenuRewardMob/7_StatsBtn");
         string[] shown = { "Ann Lee", "Ann Lee", "Female", "19", "Peru", "Left", "7", "5", "900", "3", "40", "60", "2" };
         for (int i = 0; i < shown.Length; i++)
             Assert.Equal(shown[i], Game.Text("Stats(Clone)/guiText" + i));
@@ -267,7 +267,7 @@ public class MenuTests
         PlayerPrefs.SetString("Player_Age", "19");
         PlayerPrefs.SetString("Player_nationality", "Peru");
         Reload();
-        Game.Run("tap Settings");
+        Game.Run("tap MainMenuRewardMob/Settings");
         Assert.Equal(new[] { "", "19", "Peru" }, new[] { "FullName", "Age", "Nationality" }.Select(f => Game.Find<TextField>("Settings(Clone)/" + f).textFieldValue));
         Game.Run("tap Settings(Clone)/Female", "tap Settings(Clone)/Right", "tap Settings(Clone)/ContinueGame");
         Assert.Equal(("Player", "Female", "Right"), (Player.FullName, Player.sex, Player.footpreference));
@@ -275,7 +275,7 @@ public class MenuTests
         PlayerPrefs.SetString("Player_FullName", "Ann");
         Reload();
         Assert.Equal(("Male", "Left"), (Player.sex, Player.footpreference));
-        Game.Run("tap Settings", "tap Settings(Clone)/ContinueGame");
+        Game.Run("tap MainMenuRewardMob/Settings", "tap Settings(Clone)/ContinueGame");
         Assert.Equal("Ann", Game.Find<TextField>("Settings(Clone)/FullName").textFieldValue);
         Assert.Equal("Ann", Player.FullName);
         Assert.Empty(Host.Errors);
