@@ -183,11 +183,12 @@ public class MenuTests
         foreach ((string button, string screen, bool hides) in new[] { ("1_CareerBtn", "MysoccerKit", true), ("3_ShopBtn", "ShopScreen", true), ("4_SoccerkitBtn", "MysoccerKit", true), ("7_StatsBtn", "Stats", true), ("CoinShop", "ShopScreen", true), ("Settings", "Settings", false) })
         {
             Reload();
+            GameManager.instance._shopItems = ShopItems.CoinShop;
             Game.Run("tap MainMenuRewardMob/" + button);
             Assert.Equal(screen + "(Clone)", Screen());
             Assert.Equal(hides, !Game.Active("MainMenuRewardMob"));
+            Assert.Equal(screen == "ShopScreen", GameManager.instance._shopItems == ShopItems.BallShop);
         }
-        Assert.Equal(ShopItems.BallShop, GameManager.instance._shopItems);
         Game.Run("tap MainMenuRewardMob/2_ArcadeBtn");
         Assert.Equal("Arcade(Clone)", Screen("SubScreen"));
         foreach ((string button, string scene) in new[] { ("Tournament", "MSportsScene"), ("Offline", "Football_Stadium"), ("BackToMenu", "MainMenuScene") })
