@@ -214,7 +214,7 @@ public class MenuTests
         Goalkeeper.instance.countrygoalkeeper = (CountryGoalkeeper)2;
         Host.Tap(GameObject.Find("MainMenuRewardMob/PlayMsport"));
         Assert.Equal(started + 1, MSportsHandler.Instance.GamesStarted);
-        Assert.Equal("LoadingScreen(Clone)", Screen());
+        Assert.True(Game.Active("LoadingScreen(Clone)"));
         Assert.Equal("goalkeeperTextures2", Goalkeeper.instance.GetComponent<Renderer>().material.mainTexture.name);
         Assert.False(Game.Active("MainMenuRewardMob"));
     }
