@@ -1,13 +1,11 @@
 // The menu screens: the main menu screen (MainMenuScreenHandler), statistics, settings and the
-// arcade sub-screen, with the lock flags of the balls the main menus unlock.
+// arcade sub-screen.
 using UnityEngine;
 
 public static partial class GameScenes
 {
     static partial void MenuScreens(Scene scene)
     {
-        scene.Gui.lockBallTextureflag = new bool[3];
-
         GameObject menu = Host.Prefab("MainMenu");
         MainMenuScreenHandler handler = menu.AddComponent<MainMenuScreenHandler>();
         foreach (string name in new[] { "1_CareerBtn", "2_ArcadeBtn", "3_ShopBtn", "4_SoccerkitBtn", "5_RemoveAds", "7_StatsBtn", "Sound_On", "Sound_Off", "Settings", "CoinShop", "Achievement", "Leaderboard" })
