@@ -58,6 +58,7 @@ public class KitTests
         Game.Run("tap 3_NextAvatarsBtn");
         Assert.True(Game.Active("3_AvatarsLock"));
         Assert.Equal(0, gui.avatarIndex);
+        Assert.Equal(0, PlayerPrefs.GetInt("AvatarCount"));
         Game.Run("tap 3_NextAvatarsBtn");
         Assert.Equal("_Avatar2", Shown("_AvatarTexture"));
         Assert.Equal(2, gui.avatarIndex);
@@ -124,6 +125,12 @@ public class KitTests
         Screens.userdata1 = "ShopScreen";
         Game.Run("tap 1_BackBtn");
         Assert.Equal("ShopScreen(Clone)", Screens.mcurScreen.name);
+
+        OpenKit();
+        GameManager.instance.selectedGame.gameMode = GameManager.SelectedGame.GameMode.ArcadePenalty;
+        Screens.userdata1 = "ShopScreen";
+        Game.Run("tap 1_BackBtn");   // arcade modes always reload
+        Assert.Null(Screens.mcurScreen);
 
         Game.Start();
         Game.Run("tap Tournament", "tap 4_SoccerkitBtn");
