@@ -9,15 +9,12 @@ public class KitTests
 
     static string Shown(string name) => Game.Find<GUITexture>(name).texture.name;
 
-    /// <summary>Starts, sets the lock flags (true = unlocked) and opens the kit from the uGUI menu.</summary>
+    /// <summary>Starts, unlocks some items (flag true = unlocked) and opens the kit from the uGUI menu.</summary>
     static GuiEventManager OpenKit(string button = "4_SoccerkitBtn", params (string key, int value)[] saved)
     {
         Game.Start(saved);
         GuiEventManager gui = GuiEventManager.instance;
-        gui.lockBallTextureflag = new[] { true, false, true };
-        gui.lockAvatarTextureflag = new[] { false, true, false, false, false, false };
-        gui.lockOpponentTextureflag = new[] { false, true, false, false };
-        gui.lockStadiumTextureflag = new bool[3];
+        gui.lockBallTextureflag[0] = gui.lockBallTextureflag[2] = gui.lockAvatarTextureflag[1] = gui.lockOpponentTextureflag[1] = true;
         Game.Run("tap " + button);
         return gui;
     }
@@ -82,15 +79,14 @@ public class KitTests
     [Fact]
     public void KitScreenButtonsOpenTheShopTabsAndPlay()
     {
-        foreach ((string button, ShopItems tab) in new[] { ("2_BallLock", ShopItems.BallShop), ("3_AvatarsLock", ShopItems.AvatarShop), ("5_OpponentsLock", ShopItems.OpponentShop), ("CoinShop", ShopItems.CoinShop) })
+        foreach ((string button, ShopItems tab, string shows) in new[] { ("2_BallLock", ShopItems.BallShop, "Ball"), ("3_AvatarsLock", ShopItems.AvatarShop, "Avatar"), ("5_OpponentsLock", ShopItems.OpponentShop, "Opponent"), ("CoinShop", ShopItems.CoinShop, "Coins") })
         {
             OpenKit();
-            Need(Screens, "ShopScreen");
             Game.Run("tap 2_NextBallBtn", "tap 2_NextBallBtn", "tap 3_NextAvatarsBtn", "tap 5_NextOpponentsBtn", "tap " + button);
             Assert.Equal("ShopScreen(Clone)", Screens.mcurScreen.name);
             Assert.Equal(tab, GameManager.instance._shopItems);
             Assert.Equal("MysoccerKit", Screens.userdata);
-            Assert.Equal("Empty(Clone)", GameManager.instance._SubScreen.mcurScreen.name);
+            Assert.Equal(shows + "(Clone)", GameManager.instance._SubScreen.mcurScreen.name);
         }
 
         OpenKit("1_CareerBtn");
@@ -121,7 +117,6 @@ public class KitTests
         Assert.Null(Screens.mcurScreen);
 
         OpenKit();
-        Need(Screens, "ShopScreen");
         Screens.userdata1 = "ShopScreen";
         Game.Run("tap 1_BackBtn");
         Assert.Equal("ShopScreen(Clone)", Screens.mcurScreen.name);
@@ -158,15 +153,12 @@ public class KitTests
         Assert.Empty(Host.Errors);
     }
 
-    /// <summary>Opens the older page as the old menu does, with lock flags (true = unlocked) and held items.</summary>
+    /// <summary>Opens the older page as the old menu does, with some items unlocked and the held items.</summary>
     static GuiEventManager OpenPage(int ball = 0, int stadium = 0, int avatar = 0, int opponent = 0)
     {
         Game.Start();
         GuiEventManager gui = GuiEventManager.instance;
-        gui.lockBallTextureflag = new[] { false, true, false };
-        gui.lockAvatarTextureflag = new[] { true, false, false, false, false, false };
-        gui.lockOpponentTextureflag = new[] { true, false, false, false };
-        gui.lockStadiumTextureflag = new[] { true, false, false };
+        gui.lockBallTextureflag[1] = gui.lockAvatarTextureflag[0] = gui.lockOpponentTextureflag[0] = gui.lockStadiumTextureflag[0] = true;
         (gui.ballindex, gui.stadiumIndex, gui.avatarIndex, gui.wallIndex, gui.oppIndex) = (ball, stadium, avatar, avatar, opponent);
         gui.EventHandler(new[] { GameScenes.KitPage() }, new GameObject[0], "MySoccerKit", 1);
         Host.Run(Commands.Settle);
