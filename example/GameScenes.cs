@@ -73,7 +73,7 @@ public static partial class GameScenes
 
         GameObject gui2 = new GameObject("GUI2");
         GameObject guiManager = Blank.Child(gui2.transform, "GUI Manager");
-        scene.Gui = Blank.Fill(guiManager.AddComponent<GuiEventManager>(), "walls:4", "level:5", "Menulevel:5", "levelTrophy:5", "nextLevelTrophy:5", "Avatar:6");
+        scene.Gui = Blank.Fill(guiManager.AddComponent<GuiEventManager>(), "walls:7", "level:5", "Menulevel:5", "levelTrophy:5", "nextLevelTrophy:5", "Avatar:7");
         scene.Gui.bGMusicPref = Host.Prefab("BGMusic");
         scene.Gui.crowdMusicPref = Host.Prefab("CrowdMusic");
         scene.Gui.BuyCoin = Host.Prefab("ByCoin");

@@ -25,7 +25,6 @@ public static partial class GameScenes
         KitButton(kit.MsportPlay, "MSportsPlay");
         KitButton(screen, "1_BackBtn");
         KitButton(screen, "CoinShop");
-        KitButton(screen, "4_NextStadiumBtn");
         kit._PrevBallBtn = KitButton(screen, "2_PrevBallBtn");
         kit._NextBallBtn = KitButton(screen, "2_NextBallBtn");
         kit._BallTextureLock = KitButton(screen, "2_BallLock");
@@ -33,7 +32,7 @@ public static partial class GameScenes
         kit._NaxtAvatarBtn = KitButton(screen, "3_NextAvatarsBtn");
         kit._AvatarTextureLock = KitButton(screen, "3_AvatarsLock");
         kit._PrevStadiumBtn = KitButton(screen, "4_PrevStadiumBtn");
-        kit._NextStadiumBtn = screen.transform.Find("4_NextStadiumBtn").GetComponent<GUITexture>();
+        kit._NextStadiumBtn = KitButton(screen, "4_NextStadiumBtn");
         kit._PrevOpponentBtn = KitButton(screen, "5_PrevOpponentsBtn");
         kit._NextOpponentBtn = KitButton(screen, "5_NextOpponentsBtn");
         kit._OpponentTextureLock = KitButton(screen, "5_OpponentsLock");

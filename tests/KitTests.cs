@@ -139,6 +139,18 @@ public class KitTests
     }
 
     [Fact]
+    public void KitScreenKeepsTheLastAvatarForTheMenu()
+    {
+        GuiEventManager gui = OpenKit("4_SoccerkitBtn", ("Unlock13", 1));
+        for (int i = 0; i < 6; i++)
+            gui.lockAvatarTextureflag[i] = true;
+        Game.Run(Enumerable.Repeat("tap 3_NextAvatarsBtn", 6).Append("tap 1_BackBtn").ToArray());
+        Assert.Equal(6, PlayerPrefs.GetInt("AvatarCount"));
+        Assert.Equal("Avatar6", Game.Find<UnityEngine.UI.RawImage>("_Avatar").texture.name);
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
     public void KitScreenShowsCoinsOutsideTheStadium()
     {
         Game.Start(("NumberofCoins", 750));
