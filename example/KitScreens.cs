@@ -6,8 +6,6 @@ public static partial class GameScenes
 {
     static partial void KitScreens(Scene scene)
     {
-        if (scene.GuiManager.MainCamera == null)
-            scene.GuiManager.MainCamera = GameObject.Find("/Main Camera");
         scene.Screens.Add(KitScreen());
         scene.Pages["MySoccerKit"] = KitPage();
     }

@@ -19,13 +19,6 @@ public class KitTests
         return gui;
     }
 
-    /// <summary>Screens other areas build; a blank one stands in while their work is not merged.</summary>
-    static void Need(ScreenManager manager, params string[] names)
-    {
-        foreach (string name in names.Where(n => !manager._screens.Any(s => s.name == n)))
-            manager._screens = manager._screens.Append(Host.Prefab(name)).ToArray();
-    }
-
     [Fact]
     public void KitScreenBrowsesBallsAvatarsAndOpponents()
     {
@@ -90,13 +83,12 @@ public class KitTests
         }
 
         OpenKit("1_CareerBtn");
-        Need(Screens, "LoadingScreen");
-        Game.Run("tap PlayButton");
-        Assert.Equal("LoadingScreen(Clone)", Screens.mcurScreen.name);
+        Game.Run("tap PlayButton");   // the loading screen starts the career game at once
+        Assert.Equal("GamePlay(Clone)", Screens.mcurScreen.name);
+        Assert.True(GUIManager.instance.career);
 
         OpenKit();
         GameManager.instance.selectedGame.gameMode = GameManager.SelectedGame.GameMode.ArcadeFreeKickManual;
-        Need(GameManager.instance._MainScreen, "Freekick");
         Game.Run("tap PlayButton");
         Assert.Equal("Freekick(Clone)", GameManager.instance._MainScreen.mcurScreen.name);
         Assert.Equal("MysoccerKit(Clone)", Screens.mcurScreen.name);
@@ -132,7 +124,6 @@ public class KitTests
         Assert.Equal(2, Application.loadedLevel);
         Assert.True(Game.Active("MSportsPlay"));
         Assert.False(Game.Active("PlayButton"));
-        Need(Screens, "LoadingScreen");
         Game.Run("tap MSportsPlay");
         Assert.Equal(3, Application.loadedLevel);
         Assert.Empty(Host.Errors);
