@@ -51,7 +51,7 @@ public static partial class GameScenes
     }
 
     /// <summary>The older kit page, a prefab the old menu's buttons instantiate.</summary>
-    public static GameObject KitPage()
+    static GameObject KitPage()
     {
         GameObject page = Host.Prefab("MySoccerKit");
         page.tag = "leftAlign";

@@ -10,8 +10,7 @@ public static partial class GameScenes
         GameObject menu = Old.Page(scene, "Main Menu "), career = Old.Page(scene, "Career2"), arcade = Old.Page(scene, "Arcade1");
         GameObject shop = Old.Page(scene, "Shop"), item = Old.Page(scene, "ItemDetails"), coins = Old.Page(scene, "Coins");
         GameObject profile = Old.Page(scene, "Profile"), options = Old.Page(scene, "Options"), pause = Old.Page(scene, "PauseMenu");
-        scene.Pages.TryGetValue("MySoccerKit", out GameObject kit);
-        GameObject[] toKit = Old.Present(kit), toLoading = Old.Present(scene.MainScreens.Find(p => p.name == "Freekick"));
+        GameObject kit = scene.Pages["MySoccerKit"], toLoading = scene.MainScreens.Find(p => p.name == "Freekick");
         gui.ball = gui.itemdetails = item;
         gui.cantBuy = coins;
 
@@ -20,7 +19,7 @@ public static partial class GameScenes
         menuLabels.isMainmenu = menuLabels.isLcdInfo = true;
         menuLabels.level = Blank.Element<GUITexture>(menu.transform, "level");
         GUIButtonManager slide = menu.AddComponent<GUIButtonManager>();
-        slide.buttons = new[] { Old.Button(menu, "Career", career), Old.Button(menu, "Arcade", arcade), Old.Button(menu, "Shop", shop), Old.Button(menu, "MySoccerKit", toKit) };
+        slide.buttons = new[] { Old.Button(menu, "Career", career), Old.Button(menu, "Arcade", arcade), Old.Button(menu, "Shop", shop), Old.Button(menu, "MySoccerKit", kit) };
         foreach (GUIButton button in slide.buttons)
             button.guiButtonAnimation = button.gameObject.AddComponent<GUIButtonAnimation>();
         Old.Closes(slide.buttons[2], menu);
@@ -39,7 +38,7 @@ public static partial class GameScenes
         foreach (string tab in new[] { "Ball", "Stadium", "Wall", "Avatar", "Opponents" })
             Old.Button(shop, tab, item);
         Old.Button(shop, "MoreCoin", coins);
-        Old.Button(shop, "MysoccerKit", toKit);
+        Old.Button(shop, "MysoccerKit", kit);
         guiTextManager itemLabels = Old.Labels(item);
         itemLabels.isitemDetail = true;
         itemLabels.totalcoins = Blank.Element<GUIText>(item.transform, "TotalCoins");
@@ -61,44 +60,30 @@ public static partial class GameScenes
         Old.Closes(Old.Button(pause, "Home", menu), pause);
         GameManager game = scene.Game;
         foreach (GameObject play in new[] { game.careerGamePlaypref, game.PracticeGamePlaypref, game.Arcadepenaltyprefab, game.ArcadefreeGamePlaypref })
-            if (play != null)
-                Old.Button(play, "Pause", pause);
-        if (game.ArcadefreeGamePlaypref != null)
-        {
-            DefenderDisable defenders = game.ArcadefreeGamePlaypref.AddComponent<DefenderDisable>();
-            defenders.defender1 = Blank.Child(game.ArcadefreeGamePlaypref.transform, "defender1");
-            defenders.defender2 = Blank.Child(game.ArcadefreeGamePlaypref.transform, "defender2");
-        }
+            Old.Button(play, "Pause", pause);
+        DefenderDisable defenders = game.ArcadefreeGamePlaypref.AddComponent<DefenderDisable>();
+        defenders.defender1 = Blank.Child(game.ArcadefreeGamePlaypref.transform, "defender1");
+        defenders.defender2 = Blank.Child(game.ArcadefreeGamePlaypref.transform, "defender2");
 
         GameObject settings = scene.Screens.Find(p => p.name == "Settings");
-        GUIButton continueGame = settings == null ? null : System.Array.Find(settings.GetComponentsInChildren<GUIButton>(true), b => b.name == "ContinueGame");
-        if (continueGame != null)
-            continueGame.prefabCreate = new[] { menu };
+        System.Array.Find(settings.GetComponentsInChildren<GUIButton>(true), b => b.name == "ContinueGame").prefabCreate = new[] { menu };
 
         GameObject gameOver = scene.Screens.Find(p => p.name == "GameOver");
-        if (gameOver != null)
-        {
-            HideMenuScript hide = gameOver.AddComponent<HideMenuScript>();
-            hide.HideMenuButton = Old.Shown(gameOver, "HideMenuButton").gameObject;
-            hide.RetryHide = Old.Shown(gameOver, "RetryHide").gameObject;
-            hide.Retry2 = Old.Shown(gameOver, "Retry2").gameObject;
-        }
+        HideMenuScript hide = gameOver.AddComponent<HideMenuScript>();
+        hide.HideMenuButton = Old.Shown(gameOver, "HideMenuButton").gameObject;
+        hide.RetryHide = Old.Shown(gameOver, "RetryHide").gameObject;
+        hide.Retry2 = Old.Shown(gameOver, "Retry2").gameObject;
         GameObject gamePause = scene.Screens.Find(p => p.name == "Pause");
-        if (gamePause != null)
-            gamePause.AddComponent<HideShopScript>().HideShopbutton = Old.Shown(gamePause, "HideShopbutton").gameObject;
+        gamePause.AddComponent<HideShopScript>().HideShopbutton = Old.Shown(gamePause, "HideShopbutton").gameObject;
 
-        GameObject shopScreen = scene.Screens.Find(p => p.name == "ShopScreen");
-        if (shopScreen != null)
-        {
-            GameObject view = Blank.Child(shopScreen.transform, "PageView");
-            CPageView pages = view.AddComponent<CPageView>();
-            pages._ScrollType = eScrollType.ScorllHorizontal;
-            pages._NumPages = 3;
-            pages._ScreenMag = GameObject.Find("ScreenManager").GetComponent<ScreenManager>();
-            CPagingIndicator dots = view.AddComponent<CPagingIndicator>();
-            dots._PageIndicatorPrefab = Host.Prefab("PageDot");
-            dots._PageIndicatorPrefab.AddComponent<MeshRenderer>();
-        }
+        GameObject view = Blank.Child(scene.Screens.Find(p => p.name == "ShopScreen").transform, "PageView");
+        CPageView pages = view.AddComponent<CPageView>();
+        pages._ScrollType = eScrollType.ScorllHorizontal;
+        pages._NumPages = 3;
+        pages._ScreenMag = GameObject.Find("ScreenManager").GetComponent<ScreenManager>();
+        CPagingIndicator dots = view.AddComponent<CPagingIndicator>();
+        dots._PageIndicatorPrefab = Host.Prefab("PageDot");
+        dots._PageIndicatorPrefab.AddComponent<MeshRenderer>();
 
         new GameObject("QualityManager").AddComponent<QualityManager>();
         new GameObject("Persistent").AddComponent<DontDestroy>();
@@ -126,12 +111,6 @@ public static partial class GameScenes
             guiTextManager labels = page.AddComponent<guiTextManager>();
             labels.guiText = System.Array.ConvertAll(names, name => Blank.Element<GUIText>(page.transform, name));
             return labels;
-        }
-
-        /// <summary>Another builder's prefab as a button's target, when it is there.</summary>
-        public static GameObject[] Present(GameObject prefab)
-        {
-            return prefab != null ? new[] { prefab } : new GameObject[0];
         }
 
         public static void Closes(GUIButton button, GameObject page)

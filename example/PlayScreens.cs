@@ -11,8 +11,7 @@ public static partial class GameScenes
     {
         GameObject tune = Host.Prefab("LoadingTune");
         scene.GuiManager.HighestScorfreKick = 1000;
-        if (scene.GuiManager.MainCamera == null)
-            scene.GuiManager.MainCamera = GameObject.FindGameObjectWithTag("MainCamera");
+        scene.GuiManager.MainCamera = GameObject.FindGameObjectWithTag("MainCamera");
 
         LoadingScreenManager loading = PlayParts.Screen<LoadingScreenManager>(scene, "LoadingScreen");
         loading._TaptoPlay = PlayParts.Button(loading.transform, "1_TapToPlay");

@@ -156,15 +156,14 @@ public class KitTests
         Assert.Empty(Host.Errors);
     }
 
-    /// <summary>Opens the older page as the old menu does, with some items unlocked and the held items.</summary>
+    /// <summary>Opens the older page through the old menu, with some items unlocked and the held items.</summary>
     static GuiEventManager OpenPage(int ball = 0, int stadium = 0, int avatar = 0, int opponent = 0)
     {
         Game.Start();
         GuiEventManager gui = GuiEventManager.instance;
         gui.lockBallTextureflag[1] = gui.lockAvatarTextureflag[0] = gui.lockOpponentTextureflag[0] = gui.lockStadiumTextureflag[0] = true;
         (gui.ballindex, gui.stadiumIndex, gui.avatarIndex, gui.wallIndex, gui.oppIndex) = (ball, stadium, avatar, avatar, opponent);
-        gui.EventHandler(new[] { GameScenes.KitPage() }, new GameObject[0], "MySoccerKit", 1);
-        Host.Run(Commands.Settle);
+        Game.Run("tap MainMenuRewardMob/Settings", "tap Settings(Clone)/ContinueGame", "tap MySoccerKit");
         return gui;
     }
 

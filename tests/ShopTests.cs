@@ -94,8 +94,6 @@ public class ShopTests
     {
         Game.Start();
         ScreenManager screens = Game.Find<ScreenManager>("ScreenManager");
-        if (!screens._screens.Any(s => s.name == "MysoccerKit"))
-            screens._screens = screens._screens.Append(Host.Prefab("MysoccerKit")).ToArray();
         Game.Run("tap 3_ShopBtn", "tap 4_SoccerkitBtn");
         Assert.Equal("MysoccerKit(Clone)", screens.mcurScreen.name);
         Assert.Equal("ShopScreen", screens.userdata1);
