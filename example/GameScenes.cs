@@ -45,6 +45,7 @@ public static partial class GameScenes
         GameObject mainCamera = new GameObject("Main Camera") { tag = "MainCamera" };
         mainCamera.AddComponent<Camera>();
         mainCamera.AddComponent<camera>();
+        mainCamera.AddComponent<CameraScript>();
         GameObject rotation = new GameObject("CameraRotation");
         rotation.AddComponent<Camera>();
         rotation.AddComponent<CameraRotation>();
@@ -61,8 +62,9 @@ public static partial class GameScenes
         Blank.Fill(controller.AddComponent<SoundManager>())._audioSource = controller.AddComponent<AudioSource>();
         controller.AddComponent<DataHandler>();
         controller.AddComponent<FlickHandler>();
-        controller.AddComponent<EventManager>();
-        controller.AddComponent<CameraScript>();
+        GameObject football = Object.Instantiate(scene.Game.footballPrefab);
+        football.name = "Football";
+        controller.AddComponent<EventManager>().footBall = football.transform;
         controller.AddComponent<BallSelection>();
         controller.AddComponent<Achievements>();
         controller.AddComponent<GamehandlerScript>();
