@@ -113,7 +113,7 @@ public static partial class GameScenes
         MainMenuRewardMob menu = menuObject.AddComponent<MainMenuRewardMob>();
         foreach (string name in new[] { "_TargetLevel", "_Trophy", "_Avatar" })
             Blank.Child(menuObject.transform, name).AddComponent<RawImage>();
-        Blank.Fill(menu, "_Exit:2", "_TargetLevel", "_Trophy", "_Avatar");
+        Blank.Fill(menu, "_Exit:2");
         menu._TargetLevel = menuObject.transform.Find("_TargetLevel").gameObject;
         menu._Trophy = menuObject.transform.Find("_Trophy").gameObject;
         menu._Avatar = menuObject.transform.Find("_Avatar").gameObject;
