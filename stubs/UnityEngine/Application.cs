@@ -7,8 +7,7 @@ namespace UnityEngine
 {
     public enum RuntimePlatform
     {
-        OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8,
-        Android = 11, LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17,
+        IPhonePlayer = 8, LinuxPlayer = 13,
     }
 
     public static class Application
@@ -16,11 +15,7 @@ namespace UnityEngine
         public static int loadedLevel { get; internal set; } = -1;
         public static string loadedLevelName { get; internal set; } = "";
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
         public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
-        public static bool isEditor => false;
-        public static bool isPlaying => true;
-        public static bool isMobilePlatform => false;
 
         /// <summary>Loads the scene of the host's build list at the end of the current frame.</summary>
         public static void LoadLevel(int index) => Host.RequestLoad(index);
@@ -28,15 +23,12 @@ namespace UnityEngine
 
         /// <summary>Raises Host.QuitRequested; the host decides when to stop.</summary>
         public static void Quit() => Host.QuitRequested = true;
-        public static void OpenURL(string url) => Debug.Log("Application.OpenURL: " + url);
     }
 
     public static class Screen
     {
         public static int width { get; internal set; } = 1280;
         public static int height { get; internal set; } = 720;
-        public static float dpi => 96;
-        public static int sleepTimeout { get; set; }
     }
 
     /// <summary>Simulated time: every Host frame advances it by Host.Step (times timeScale for the game clock).</summary>
@@ -46,9 +38,7 @@ namespace UnityEngine
 
         public static float time => (float)now;
         public static float realtimeSinceStartup => (float)real;
-        public static float timeSinceLevelLoad => (float)now;
         public static float deltaTime => Host.Step * timeScale;
-        public static float unscaledDeltaTime => Host.Step;
         public static float timeScale { get; set; } = 1;
         public static int frameCount { get; private set; }
 
@@ -69,19 +59,13 @@ namespace UnityEngine
         public static void InitState(int seed) => rng = new System.Random(seed);
         /// <summary>An int from min up to max - 1 (min when max &lt;= min).</summary>
         public static int Range(int min, int max) => max > min ? rng.Next(min, max) : min;
-        public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
-        public static float value => (float)rng.NextDouble();
     }
 
     public static class Debug
     {
         public static void Log(object message) => Console.Error.WriteLine(Text(message));
-        public static void Log(object message, Object context) => Log(message);
         public static void LogWarning(object message) => Console.Error.WriteLine("Warning: " + Text(message));
-        public static void LogWarning(object message, Object context) => LogWarning(message);
         public static void LogError(object message) => Console.Error.WriteLine("Error: " + Text(message));
-        public static void LogError(object message, Object context) => LogError(message);
-        public static void LogException(Exception exception) => LogError(exception);
         static string Text(object message) => message?.ToString() ?? "Null";
     }
 
@@ -96,8 +80,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) => store[key] = value;
         public static void SetFloat(string key, float value) => store[key] = value;
         public static void SetString(string key, string value) => store[key] = value ?? "";
-        public static bool HasKey(string key) => store.ContainsKey(key);
-        public static void DeleteKey(string key) => store.Remove(key);
         public static void DeleteAll() => store.Clear();
         public static void Save() { }
     }
@@ -112,7 +94,5 @@ namespace UnityEngine
     public static class SystemInfo
     {
         public static string processorType => "Stand-in CPU";
-        public static string deviceModel => "Stand-in device";
-        public static string operatingSystem => Environment.OSVersion.ToString();
     }
 }

@@ -20,16 +20,10 @@ namespace UnityEngine
 
         public Transform transform => gameObject.tr;
         public override string name { get => go._name; set => go._name = value; }
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
-        public bool CompareTag(string tag) => gameObject.CompareTag(tag);
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
         public Component GetComponent(string type) => gameObject.GetComponent(type);
-        public T[] GetComponents<T>() => gameObject.GetComponents<T>();
         public T GetComponentInParent<T>() => gameObject.GetComponentInParent<T>();
-        public T GetComponentInChildren<T>(bool includeInactive = false) => gameObject.GetComponentInChildren<T>(includeInactive);
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => gameObject.GetComponentsInChildren<T>(includeInactive);
 
         /// <summary>Called on a fresh copy made by Instantiate after its fields were copied.</summary>
         internal virtual void OnCloned() { }
@@ -50,7 +44,5 @@ namespace UnityEngine
                 if (this is MonoBehaviour b) Host.Refresh(b);
             }
         }
-
-        public bool isActiveAndEnabled => _enabled && go.activeInHierarchy;
     }
 }

@@ -38,11 +38,6 @@ namespace UnityEngine
         public string text { get; set; } = "";
         /// <summary>Created on first use; each GUIText (and each copy) has its own.</summary>
         public Material material { get => _material ??= new Material { name = "Font Material" }; set => _material = value; }
-        public Font font { get; set; }
-        public int fontSize { get; set; }
-        public Color color { get; set; } = Color.white;
-        public Vector2 pixelOffset { get; set; }
-        internal override Rect Inset => new Rect(pixelOffset.x, pixelOffset.y, 0, 0);
         internal override void OnCloned() { if (_material != null) _material = new Material(_material); }
     }
 
@@ -62,42 +57,15 @@ namespace UnityEngine
 
         /// <summary>The viewport rectangle, as fractions of the screen (default 0,0,1,1).</summary>
         public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
-        public float depth { get; set; }
-        public bool orthographic { get; set; }
-        public float orthographicSize { get; set; } = 5;
-        public float fieldOfView { get; set; } = 60;
-        public Color backgroundColor { get; set; }
         public Rect pixelRect => new Rect(rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height);
-        public int pixelWidth => (int)pixelRect.width;
-        public int pixelHeight => (int)pixelRect.height;
 
         public Vector3 ScreenToViewportPoint(Vector3 p) { var r = pixelRect; return new Vector3((p.x - r.x) / r.width, (p.y - r.y) / r.height, p.z); }
-        public Vector3 ViewportToScreenPoint(Vector3 p) { var r = pixelRect; return new Vector3(r.x + p.x * r.width, r.y + p.y * r.height, p.z); }
-
-        /// <summary>A plain orthographic mapping: the view is 2 * orthographicSize high, centred on the camera.</summary>
-        public Vector3 ScreenToWorldPoint(Vector3 p)
-        {
-            var v = ScreenToViewportPoint(p);
-            float h = orthographicSize, w = h * pixelRect.width / pixelRect.height;
-            var c = transform.position;
-            return new Vector3(c.x + (2 * v.x - 1) * w, c.y + (2 * v.y - 1) * h, c.z + p.z);
-        }
-
-        public Vector3 WorldToScreenPoint(Vector3 p)
-        {
-            float h = orthographicSize, w = h * pixelRect.width / pixelRect.height;
-            var c = transform.position;
-            return ViewportToScreenPoint(new Vector3(((p.x - c.x) / w + 1) / 2, ((p.y - c.y) / h + 1) / 2, p.z - c.z));
-        }
     }
 
     public class Renderer : Component
     {
         Material _material;
         bool own; // _material is this renderer's own copy
-
-        public bool enabled { get; set; } = true;
-        public Material sharedMaterial { get => _material; set { _material = value; own = false; } }
 
         /// <summary>As in Unity, the first read gives the renderer its own copy of the shared material.</summary>
         public Material material
@@ -110,7 +78,6 @@ namespace UnityEngine
             set { _material = value; own = true; }
         }
 
-        public Material[] materials { get => new[] { material }; set => material = value.Length > 0 ? value[0] : null; }
         internal override void OnCloned() => own = false;
     }
 
@@ -132,61 +99,32 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
-        public Texture2D() { }
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
     }
 
-    public class Font : Object
-    {
-        public Font() { }
-        public Font(string name) { _name = name; }
-    }
-
-    [System.Serializable]
-    public class GUIStyleState
-    {
-        public Color textColor { get; set; } = Color.black;
-        public Texture2D background { get; set; }
-    }
+    public class Font : Object { }
 
     [System.Serializable]
     public class GUIStyle
     {
         public string name { get; set; } = "";
         public Font font { get; set; }
-        public int fontSize { get; set; }
-        public GUIStyleState normal { get; set; } = new GUIStyleState();
         public GUIStyle() { }
-        public GUIStyle(GUIStyle other) { name = other.name; font = other.font; fontSize = other.fontSize; normal = other.normal; }
     }
 
     public class GUISkin : Object
     {
-        public Font font { get; set; }
-        public GUIStyle box { get; set; } = new GUIStyle { name = "box" };
-        public GUIStyle button { get; set; } = new GUIStyle { name = "button" };
         public GUIStyle label { get; set; } = new GUIStyle { name = "label" };
         public GUIStyle textField { get; set; } = new GUIStyle { name = "textfield" };
     }
 
-    public class AudioClip : Object
-    {
-        public float length { get; set; }
-    }
+    public class AudioClip : Object { }
 
-    /// <summary>Nothing is heard: Play marks it playing until Stop.</summary>
+    /// <summary>Nothing is heard: Play marks it playing.</summary>
     public class AudioSource : Behaviour
     {
         public AudioClip clip { get; set; }
-        public float volume { get; set; } = 1;
-        public float pitch { get; set; } = 1;
-        public bool loop { get; set; }
-        public bool mute { get; set; }
-        public bool playOnAwake { get; set; } = true;
         public bool isPlaying { get; private set; }
         public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
-        public void Pause() => isPlaying = false;
-        public void PlayOneShot(AudioClip clip, float volumeScale = 1) { }
     }
 }

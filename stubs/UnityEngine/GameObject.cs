@@ -24,18 +24,12 @@ namespace UnityEngine
             Host.roots.Add(this);
         }
 
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (var t in components) AddComponent(t);
-        }
-
         public GameObject gameObject => this;
         public Transform transform => tr;
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
         public bool activeSelf => active;
         public bool activeInHierarchy => active && (tr._parent == null || tr._parent.go.activeInHierarchy);
-        public bool CompareTag(string tag) => this.tag == tag;
 
         /// <summary>Activating sends Awake/OnEnable to the behaviours that become active; deactivating sends OnDisable.</summary>
         public void SetActive(bool value)
@@ -108,16 +102,12 @@ namespace UnityEngine
             return components.FirstOrDefault(c => c.GetType().Name == type);
         }
 
-        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
-
         public T GetComponentInParent<T>()
         {
             for (var t = tr; t != null; t = t._parent)
                 foreach (var c in t.go.components) if (c is T found) return found;
             return default;
         }
-
-        public T GetComponentInChildren<T>(bool includeInactive = false) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
 
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) =>
             tr.Subtree().Where(g => includeInactive || g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToArray();
@@ -143,9 +133,7 @@ namespace UnityEngine
             return !rooted || t == null;
         }
 
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
         public static GameObject FindGameObjectWithTag(string tag) => Host.Walk().FirstOrDefault(g => g.activeInHierarchy && g.tag == tag);
-        public static GameObject[] FindGameObjectsWithTag(string tag) => Host.Walk().Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
 
         internal void Alive()
         {

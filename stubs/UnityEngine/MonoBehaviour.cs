@@ -13,19 +13,8 @@ namespace UnityEngine
         /// <summary>Runs the first step at once, then one step per frame (after Update) until the routine ends.</summary>
         public Coroutine StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
 
-        public Coroutine StartCoroutine(string methodName) =>
-            StartCoroutine(Host.Method(GetType(), methodName)?.Invoke(this, null) as IEnumerator);
-
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-        public void StopCoroutine(IEnumerator routine) => Host.coroutines.ForEach(c => { if (c.owner == this && c.routine == routine) c.done = true; });
-        public void StopAllCoroutines() => Host.StopCoroutines(this);
-
         /// <summary>Calls the named parameterless method of this script after that much game time.</summary>
         public void Invoke(string methodName, float time) => Host.AddTimer(time, this, methodName, null);
-        public void CancelInvoke() => Host.timers.RemoveAll(t => t.owner == this);
-        public void CancelInvoke(string methodName) => Host.timers.RemoveAll(t => t.owner == this && t.method == methodName);
-        public bool IsInvoking() => Host.timers.Exists(t => t.owner == this);
-        public bool IsInvoking(string methodName) => Host.timers.Exists(t => t.owner == this && t.method == methodName);
 
         public static void print(object message) => Debug.Log(message);
     }
@@ -38,13 +27,9 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    /// <summary>Resumes at the next frame's coroutine step (nothing is rendered here).</summary>
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour owner;
-        internal readonly IEnumerator routine;
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool done;
         internal int steppedFrame = -1;
@@ -54,7 +39,6 @@ namespace UnityEngine
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             this.owner = owner;
-            this.routine = routine;
             stack.Push(routine);
         }
 

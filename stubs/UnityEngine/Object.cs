@@ -14,7 +14,6 @@ namespace UnityEngine
         internal bool destroyed;
 
         public virtual string name { get => _name; set => _name = value; }
-        public int GetInstanceID() => id;
 
         static bool IsNull(Object o) => o is null || o.destroyed;
         public static bool operator ==(Object a, Object b) => IsNull(a) || IsNull(b) ? IsNull(a) && IsNull(b) : ReferenceEquals(a, b);
@@ -26,7 +25,6 @@ namespace UnityEngine
 
         /// <summary>Removes a GameObject (with its children) or a component at the end of the frame.</summary>
         public static void Destroy(Object obj) => Host.DestroyLater(obj, 0);
-        public static void Destroy(Object obj, float t) => Host.DestroyLater(obj, t);
 
         /// <summary>Keeps the object's root (and so the object) through scene loads.</summary>
         public static void DontDestroyOnLoad(Object target)
@@ -35,8 +33,6 @@ namespace UnityEngine
             if (go != null) go.transform.root.go.keep = true;
         }
 
-        public static Object Instantiate(Object original) => Clone(original, null);
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Clone(original, (position, rotation));
         public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, (position, rotation));
 
@@ -52,8 +48,6 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object => (T)Found(typeof(T)).FirstOrDefault();
         public static T[] FindObjectsOfType<T>() where T : Object => Found(typeof(T)).Cast<T>().ToArray();
-        public static Object FindObjectOfType(Type type) => Found(type).FirstOrDefault();
-        public static Object[] FindObjectsOfType(Type type) => Found(type).ToArray();
 
         // Active scene objects and their components (never prefab assets), as Unity's FindObjectsOfType.
         static IEnumerable<Object> Found(Type type)
@@ -73,12 +67,8 @@ namespace UnityEngine
         public MissingReferenceException(string message) : base(message) { }
     }
 
-    // Inspector attributes: only SerializeField and RequireComponent have an effect here.
+    // Inspector attributes: SerializeField and RequireComponent, which have an effect here.
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
 
     /// <summary>AddComponent adds the required component first when the GameObject lacks it.</summary>
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]

@@ -1,12 +1,11 @@
 // Stand-in for the Unity engine (not Unity's code): Transform and RectTransform — the parent/child tree
 // with positions; a world position is the parent's plus the local one (no rotation or scale maths).
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
 {
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform _parent;
         internal readonly List<Transform> children = new List<Transform>();
@@ -30,14 +29,11 @@ namespace UnityEngine
         }
 
         public Quaternion rotation { get => Quaternion.Euler(eulerAngles); set => eulerAngles = value.eulerAngles; }
-        public Quaternion localRotation { get => Quaternion.Euler(localEulerAngles); set => localEulerAngles = value.eulerAngles; }
 
         public Transform parent { get => _parent; set => SetParent(value, true); }
         public Transform root => _parent == null ? this : _parent.root;
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
-        public int GetSiblingIndex() => _parent != null ? _parent.children.IndexOf(this) : Host.roots.IndexOf(go);
-        public bool IsChildOf(Transform p) => this == p || (_parent != null && _parent.IsChildOf(p));
 
         /// <summary>A direct child by name (or a path "a/b" below this one), active or not.</summary>
         public Transform Find(string name)
@@ -47,8 +43,6 @@ namespace UnityEngine
                 if ((t = t.children.FirstOrDefault(c => c.go._name == part)) == null) return null;
             return t;
         }
-
-        public void SetParent(Transform p) => SetParent(p, true);
 
         /// <summary>
         /// Re-parents this object; it joins the scene or the prefab asset its new parent belongs to, and its
@@ -71,10 +65,6 @@ namespace UnityEngine
         }
 
         public void Translate(Vector3 translation) => localPosition += translation;
-        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
-
-        /// <summary>Enumerates the direct children (a snapshot, so the loop may re-parent or destroy).</summary>
-        public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
         // This object and all below it, depth-first.
         internal IEnumerable<GameObject> Subtree()
@@ -96,15 +86,5 @@ namespace UnityEngine
     public sealed class RectTransform : Transform
     {
         internal RectTransform() { }
-
-        public Vector2 anchoredPosition { get => localPosition; set => localPosition = new Vector3(value.x, value.y, localPosition.z); }
-        public Vector2 sizeDelta { get; set; }
-        public Rect rect => new Rect(-sizeDelta.x / 2, -sizeDelta.y / 2, sizeDelta.x, sizeDelta.y);
-
-        internal override void CopyFrom(Transform o)
-        {
-            base.CopyFrom(o);
-            if (o is RectTransform r) sizeDelta = r.sizeDelta;
-        }
     }
 }

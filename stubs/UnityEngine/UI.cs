@@ -15,8 +15,6 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction> calls = new List<UnityAction>();
         public void AddListener(UnityAction call) => calls.Add(call);
-        public void RemoveListener(UnityAction call) => calls.Remove(call);
-        public void RemoveAllListeners() => calls.Clear();
         public void Invoke() { foreach (var call in calls.ToArray()) call(); }
     }
 }
@@ -24,16 +22,11 @@ namespace UnityEngine.Events
 namespace UnityEngine.UI
 {
     [RequireComponent(typeof(RectTransform))]
-    public class Graphic : Behaviour
-    {
-        public Color color { get; set; } = Color.white;
-    }
+    public class Graphic : Behaviour { }
 
     public class Text : Graphic
     {
         public string text { get; set; } = "";
-        public Font font { get; set; }
-        public int fontSize { get; set; } = 14;
     }
 
     public class RawImage : Graphic
@@ -53,8 +46,5 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.EventSystems
 {
-    public class EventSystem : Behaviour
-    {
-        public static EventSystem current => Object.FindObjectOfType<EventSystem>();
-    }
+    public class EventSystem : Behaviour { }
 }
