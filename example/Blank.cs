@@ -52,6 +52,20 @@ public static class Blank
         return element;
     }
 
+    /// <summary>A GUITexture element showing a blank texture of its name.</summary>
+    public static GUITexture Shown(Transform parent, string name)
+    {
+        GUITexture texture = Element<GUITexture>(parent, name);
+        texture.texture = Texture(name);
+        return texture;
+    }
+
+    /// <summary>A tappable element showing its name, with the button component T.</summary>
+    public static T Button<T>(Transform parent, string name) where T : Component
+    {
+        return Fill(Shown(parent, name).gameObject.AddComponent<T>());
+    }
+
     public static Texture2D Texture(string name)
     {
         return new Texture2D(1, 1) { name = name };

@@ -18,7 +18,7 @@ public static partial class GameScenes
         kit.MsportPlay = Blank.Child(screen.transform, "MsportPlay");
         kit.HideCoinValues = Blank.Child(screen.transform, "HideCoinValues");
         kit._TotalCoin = Blank.Element<GUIText>(kit.HideCoinValues.transform, "_TotalCoin");
-        Blank.Element<GUITexture>(kit.HideCoinValues.transform, "Coin").texture = Blank.Texture("Coin");
+        Blank.Shown(kit.HideCoinValues.transform, "Coin");
         KitButton(kit.NormalPlay, "PlayButton");
         KitButton(kit.MsportPlay, "MSportsPlay");
         KitButton(screen, "1_BackBtn");
@@ -44,10 +44,7 @@ public static partial class GameScenes
 
     static GUITexture KitButton(GameObject parent, string name)
     {
-        GUITexture button = Blank.Element<GUITexture>(parent.transform, name);
-        Blank.Fill(button.gameObject.AddComponent<GUIItemButton>());
-        button.texture = Blank.Texture(name);
-        return button;
+        return Blank.Button<GUIItemButton>(parent.transform, name).GetComponent<GUITexture>();
     }
 
     /// <summary>The older kit page, a prefab the old menu's buttons instantiate.</summary>
@@ -64,11 +61,7 @@ public static partial class GameScenes
         kit.avatar = KitItem(page, "AvatarItem", kit.avatars, false);
         string[] taps = { "LeftArrow", "RightArrow", "LeftB", "rightB", "LeftS", "rightS", "LeftW", "rightW", "LeftO", "RightO", "RandomisePos", "Facebook", "GameCenter", "twiter", "Achievement", "RemoveAds" };
         foreach (string name in taps)
-        {
-            GUITexture arrow = Blank.Element<GUITexture>(page.transform, name);
-            arrow.texture = Blank.Texture(name);
-            arrow.gameObject.AddComponent<Tap>();
-        }
+            Blank.Button<Tap>(page.transform, name);
         return page;
     }
 

@@ -9,7 +9,7 @@ public static partial class GameScenes
         GameObject menu = Host.Prefab("MainMenu");
         MainMenuScreenHandler handler = menu.AddComponent<MainMenuScreenHandler>();
         foreach (string name in new[] { "1_CareerBtn", "2_ArcadeBtn", "3_ShopBtn", "4_SoccerkitBtn", "5_RemoveAds", "7_StatsBtn", "Sound_On", "Sound_Off", "Settings", "CoinShop", "Achievement", "Leaderboard" })
-            MenuButton<GUIItemButton>(menu.transform, name);
+            Blank.Button<GUIItemButton>(menu.transform, name);
         handler._Shop = menu.transform.Find("3_ShopBtn").GetComponent<GUITexture>();
         handler._SoccerkitBtn = menu.transform.Find("4_SoccerkitBtn").GetComponent<GUITexture>();
         handler._RmoveAds = menu.transform.Find("5_RemoveAds").GetComponent<GUITexture>();
@@ -30,17 +30,10 @@ public static partial class GameScenes
         Blank.Fill(Blank.Child(settings.transform, "Nationality").AddComponent<TextField>()).isNation = true;
         Blank.Fill(Blank.Child(settings.transform, "FullName").AddComponent<TextField>()).isFullname = true;
         foreach (string name in new[] { "Male", "Female", "Left", "Right", "ContinueGame" })
-            MenuButton<GUIButton>(settings.transform, name);
+            Blank.Button<GUIButton>(settings.transform, name);
         scene.Screens.Add(settings);
 
         scene.SubScreens.Add(Host.Prefab("Arcade"));
     }
 
-    /// <summary>A tappable GUITexture button of that kind (GUIItemButton or GUIButton).</summary>
-    static T MenuButton<T>(Transform parent, string name) where T : Component
-    {
-        GUITexture texture = Blank.Element<GUITexture>(parent, name);
-        texture.texture = Blank.Texture(name);
-        return Blank.Fill(texture.gameObject.AddComponent<T>());
-    }
 }

@@ -70,11 +70,11 @@ public static partial class GameScenes
 
         GameObject gameOver = scene.Screens.Find(p => p.name == "GameOver");
         HideMenuScript hide = gameOver.AddComponent<HideMenuScript>();
-        hide.HideMenuButton = Old.Shown(gameOver, "HideMenuButton").gameObject;
-        hide.RetryHide = Old.Shown(gameOver, "RetryHide").gameObject;
-        hide.Retry2 = Old.Shown(gameOver, "Retry2").gameObject;
+        hide.HideMenuButton = Blank.Shown(gameOver.transform, "HideMenuButton").gameObject;
+        hide.RetryHide = Blank.Shown(gameOver.transform, "RetryHide").gameObject;
+        hide.Retry2 = Blank.Shown(gameOver.transform, "Retry2").gameObject;
         GameObject gamePause = scene.Screens.Find(p => p.name == "Pause");
-        gamePause.AddComponent<HideShopScript>().HideShopbutton = Old.Shown(gamePause, "HideShopbutton").gameObject;
+        gamePause.AddComponent<HideShopScript>().HideShopbutton = Blank.Shown(gamePause.transform, "HideShopbutton").gameObject;
 
         GameObject view = Blank.Child(scene.Screens.Find(p => p.name == "ShopScreen").transform, "PageView");
         CPageView pages = view.AddComponent<CPageView>();
@@ -99,9 +99,8 @@ public static partial class GameScenes
 
         public static GUIButton Button(GameObject page, string name, params GameObject[] create)
         {
-            GUITexture texture = Shown(page, name);
-            GUIButton button = texture.gameObject.AddComponent<GUIButton>();
-            button.normalTexture = (Texture2D)texture.texture;
+            GUIButton button = Blank.Button<GUIButton>(page.transform, name);
+            button.normalTexture = (Texture2D)button.GetComponent<GUITexture>().texture;
             button.prefabCreate = create;
             return button;
         }
@@ -116,14 +115,6 @@ public static partial class GameScenes
         public static void Closes(GUIButton button, GameObject page)
         {
             button.prefabDelete = new[] { page };
-        }
-
-        /// <summary>A GUITexture element showing a blank texture of its name.</summary>
-        public static GUITexture Shown(GameObject parent, string name)
-        {
-            GUITexture texture = Blank.Element<GUITexture>(parent.transform, name);
-            texture.texture = Blank.Texture(name);
-            return texture;
         }
     }
 }

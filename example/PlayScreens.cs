@@ -14,7 +14,7 @@ public static partial class GameScenes
         scene.GuiManager.MainCamera = GameObject.FindGameObjectWithTag("MainCamera");
 
         LoadingScreenManager loading = PlayParts.Screen<LoadingScreenManager>(scene, "LoadingScreen");
-        loading._TaptoPlay = PlayParts.Button(loading.transform, "1_TapToPlay");
+        loading._TaptoPlay = PlayButton(loading.transform, "1_TapToPlay");
         loading.loadingtunePref = tune;
         Blank.Fill(loading);
 
@@ -47,12 +47,12 @@ public static partial class GameScenes
 
         GameOverScreenHandler over = PlayParts.Screen<GameOverScreenHandler>(scene, "GameOver");
         Transform t = over.transform;
-        over._HomeBtn = PlayParts.Button(t, "3_MenuBtn").gameObject;
-        over.RetryNormal = PlayParts.Button(t, "3_ContinueBtn").gameObject;
-        over._RetryBtn = PlayParts.Button(t, "3_ContinueBtn").gameObject;
-        PlayParts.Button(t, "3_ShopBtn");
-        PlayParts.Button(t, "3_SoccerKitBtn");
-        over._PlayButton = PlayParts.Button(t, "_PlayButton").gameObject;
+        over._HomeBtn = PlayButton(t, "3_MenuBtn").gameObject;
+        over.RetryNormal = PlayButton(t, "3_ContinueBtn").gameObject;
+        over._RetryBtn = PlayButton(t, "3_ContinueBtn").gameObject;
+        PlayButton(t, "3_ShopBtn");
+        PlayButton(t, "3_SoccerKitBtn");
+        over._PlayButton = PlayButton(t, "_PlayButton").gameObject;
         over._PlayButton.SetActive(false);
         Blank.Fill(over);
         over._newHighScore.gameObject.SetActive(false);
@@ -65,7 +65,7 @@ public static partial class GameScenes
 
         GamePauseScreenmanager pause = PlayParts.Screen<GamePauseScreenmanager>(scene, "Pause");
         foreach (string name in new[] { "1_ResumeBtn", "1_RetryBtn", "1_MenuBtn", "Sound_On", "Sound_Off" })
-            PlayParts.Button(pause.transform, name);
+            PlayButton(pause.transform, name);
         pause.Retry = pause.transform.Find("1_RetryBtn").gameObject;
         pause._Menu = pause.transform.Find("1_MenuBtn").GetComponent<GUITexture>();
         pause.gameObject.AddComponent<guiTextManager>().isPasue = true;
@@ -76,7 +76,12 @@ public static partial class GameScenes
         Blank.Fill(PlayParts.Screen<BonusHitScreenManger>(scene, "BonusHit"), "_Image:5");
         Blank.Fill(PlayParts.Screen<LevelUpScreenManager>(scene, "LevelUp"), "_Image:4");
         Blank.Fill(PlayParts.Screen<ExtraBallScreenManger>(scene, "ExtraBall"));
-        PlayParts.Button(PlayParts.Screen<TapToSkip>(scene, "TapToSkip").transform, "Tap");
+        PlayButton(PlayParts.Screen<TapToSkip>(scene, "TapToSkip").transform, "Tap");
+    }
+
+    static GUITexture PlayButton(Transform parent, string name)
+    {
+        return Blank.Button<GUIItemButton>(parent, name).GetComponent<GUITexture>();
     }
 
     static class PlayParts
@@ -86,13 +91,6 @@ public static partial class GameScenes
             GameObject prefab = Host.Prefab(name);
             scene.Screens.Add(prefab);
             return prefab.AddComponent<T>();
-        }
-
-        public static GUITexture Button(Transform parent, string name)
-        {
-            GUITexture texture = Blank.Element<GUITexture>(parent, name);
-            texture.gameObject.AddComponent<GUIItemButton>();
-            return texture;
         }
 
         /// <summary>A gameplay prefab (its clone's name is what GuiEventManager's Escape chain looks for) with its HUD labels.</summary>
