@@ -97,19 +97,37 @@ public class DataHandler : MonoBehaviour
 
 	void Str(string key, ref string value)
 	{
-		if(mbLoad) value = PlayerPrefs.GetString(key, value);
-		else PlayerPrefs.SetString(key, value);
+		if(mbLoad)
+		{
+			value = PlayerPrefs.GetString(key, value);
+		}
+		else
+		{
+			PlayerPrefs.SetString(key, value);
+		}
 	}
 
 	void Int(string key, ref int value)
 	{
-		if(mbLoad) value = PlayerPrefs.GetInt(key, value);
-		else PlayerPrefs.SetInt(key, value);
+		if(mbLoad)
+		{
+			value = PlayerPrefs.GetInt(key, value);
+		}
+		else
+		{
+			PlayerPrefs.SetInt(key, value);
+		}
 	}
 
 	void Float(string key, ref float value)
 	{
-		if(mbLoad) value = PlayerPrefs.GetFloat(key, value);
-		else PlayerPrefs.SetFloat(key, value);
+		if(mbLoad)
+		{
+			value = PlayerPrefs.GetFloat(key, value);
+		}
+		else
+		{
+			PlayerPrefs.SetFloat(key, value);
+		}
 	}
 }

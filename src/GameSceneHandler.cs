@@ -1,6 +1,6 @@
 /*
  * Which kind of scene is running: the normal game or the tournament (M-Sports) one. The tournament
- * scene sets _eGameStates; Instance finds the scene's handler or makes a normal-mode one. It is not
+ * scene sets _eGameStates; Instance is the scene's handler, or a new normal-mode one when the scene has none. It is not
  * kept across scene loads, so every scene starts in its own state.
  */
 using UnityEngine;
@@ -25,10 +25,6 @@ public class GameSceneHandler : MonoBehaviour
 	public static GameSceneHandler Instance
 	{
 		get{
-			if(instance==null)
-			{
-				instance=FindObjectOfType<GameSceneHandler>();
-			}
 			if(instance==null)
 			{
 				GameObject g=new GameObject();

@@ -34,7 +34,15 @@ public class ScreenManager : MonoBehaviour
 			}
 		}
 
-		GameObject prefab = System.Array.Find(_screens, s => s.name == name);
+		GameObject prefab = null;
+		for(int i = 0; i < _screens.Length; i++)
+		{
+			if(_screens[i].name == name)
+			{
+				prefab = _screens[i];
+				break;
+			}
+		}
 		mcurScreen = Instantiate(prefab, prefab.transform.position, Quaternion.identity) as GameObject;
 		mcurGUIItemsManager = mcurScreen.GetComponent<GUIItemsManager>();
 	}

@@ -3,8 +3,6 @@
  */
 using UnityEngine;
 
-#pragma warning disable CS8981 // the scripts name this class in lower case
-
 public class camera : MonoBehaviour
 {
 }

@@ -31,25 +31,24 @@ namespace UnityEngine
         public static int height { get; internal set; } = 720;
     }
 
-    /// <summary>Simulated time: every Host frame advances it by Host.Step (times timeScale for the game clock).</summary>
+    /// <summary>Simulated time: every Host frame advances it by Host.Step.</summary>
     public static class Time
     {
         internal static double now, real;
 
         public static float time => (float)now;
         public static float realtimeSinceStartup => (float)real;
-        public static float deltaTime => Host.Step * timeScale;
-        public static float timeScale { get; set; } = 1;
+        public static float deltaTime => Host.Step;
         public static int frameCount { get; private set; }
 
         internal static void Advance(float step)
         {
-            now += step * timeScale;
+            now += step;
             real += step;
             frameCount++;
         }
 
-        internal static void Reset() { now = real = 0; frameCount = 0; timeScale = 1; }
+        internal static void Reset() { now = real = 0; frameCount = 0; }
     }
 
     public static class Random
@@ -88,7 +87,6 @@ namespace UnityEngine
     public sealed class AudioListener : Behaviour
     {
         public static float volume { get; set; } = 1;
-        public static bool pause { get; set; }
     }
 
     public static class SystemInfo

@@ -120,11 +120,10 @@ namespace UnityEngine
 
     public class AudioClip : Object { }
 
-    /// <summary>Nothing is heard: Play marks it playing.</summary>
+    /// <summary>Nothing is heard.</summary>
     public class AudioSource : Behaviour
     {
         public AudioClip clip { get; set; }
-        public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
+        public void Play() { }
     }
 }

@@ -27,7 +27,6 @@ namespace UnityEngine
         public GameObject gameObject => this;
         public Transform transform => tr;
         public string tag { get; set; } = "Untagged";
-        public int layer { get; set; }
         public bool activeSelf => active;
         public bool activeInHierarchy => active && (tr._parent == null || tr._parent.go.activeInHierarchy);
 
@@ -45,8 +44,6 @@ namespace UnityEngine
         public Component AddComponent(Type type)
         {
             Alive();
-            foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
-                if (GetComponent(r.type) == null) AddComponent(r.type);
             if (typeof(Transform).IsAssignableFrom(type))
             {
                 // A GameObject has one Transform; asking for a RectTransform turns it into one.

@@ -17,8 +17,8 @@ namespace UnityEngine
         /// misuse such as a missing Invoke target); each was also logged with Debug.LogError. Cleared by Reset.</summary>
         public static readonly List<string> Errors = new List<string>();
 
-        /// <summary>Game seconds per frame (default 1/60).</summary>
-        public static float Step { get; set; } = 1f / 60f;
+        /// <summary>Game seconds per frame.</summary>
+        internal const float Step = 1f / 60f;
 
         /// <summary>Set by Application.Quit().</summary>
         public static bool QuitRequested { get; internal set; }
@@ -38,9 +38,9 @@ namespace UnityEngine
             roots.Clear(); assets.Clear(); behaviours.Clear(); coroutines.Clear(); timers.Clear();
             doomed.Clear(); deferred.Clear(); scenes.Clear(); Errors.Clear();
             deferDepth = 0; pendingLoad = -1; mouseTarget = null; mouseMessages = null;
-            Step = 1f / 60f; QuitRequested = false;
+            QuitRequested = false;
             Time.Reset(); Input.Clear(); Input.mousePosition = Vector3.zero;
-            PlayerPrefs.DeleteAll(); AudioListener.volume = 1; AudioListener.pause = false;
+            PlayerPrefs.DeleteAll(); AudioListener.volume = 1;
             SetScreen(1280, 720); Random.InitState(1);
             Application.loadedLevel = -1; Application.loadedLevelName = ""; Application.targetFrameRate = -1;
         }
@@ -66,7 +66,7 @@ namespace UnityEngine
 
         /// <summary>Runs code that creates objects with the scene-building rule: Awake/OnEnable are held back
         /// until it returns, then sent in creation order.</summary>
-        public static void Build(Action build)
+        static void Build(Action build)
         {
             deferDepth++;
             try { build(); }
@@ -155,11 +155,11 @@ namespace UnityEngine
             }
         }
 
-        public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
+        static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
 
         /// <summary>The object's rectangle in screen pixels: a GUIElement's (see GUIElement.GetScreenRect),
         /// otherwise a 1x1 rectangle at its transform.position taken as pixels.</summary>
-        public static Rect ScreenRect(GameObject go)
+        static Rect ScreenRect(GameObject go)
         {
             var e = go.GetComponent<GUIElement>();
             if (e != null) return e.GetScreenRect();
@@ -376,7 +376,7 @@ namespace UnityEngine
                 foreach (var b in g.components.OfType<MonoBehaviour>().ToList())
                     if (!b.destroyed) Send(b, message);
             var button = g.GetComponent<UI.Button>();
-            if (mouseClick && button != null && button.enabled && button.interactable)
+            if (mouseClick && button != null && button.enabled)
             {
                 try { button.onClick.Invoke(); }
                 catch (Exception e) { ScriptError(e, g.name + " Button.onClick"); }

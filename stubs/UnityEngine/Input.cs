@@ -8,8 +8,7 @@ namespace UnityEngine
     public enum KeyCode
     {
         Escape = 27,
-        UpArrow = 273, DownArrow, RightArrow, LeftArrow,
-        Mouse0 = 323, Mouse1, Mouse2,
+        RightArrow = 275, LeftArrow,
     }
 
     public enum TouchPhase { Began, Ended = 3 }
@@ -28,8 +27,8 @@ namespace UnityEngine
         /// <summary>In pixels, origin at the bottom left; it stays where the host last put it.</summary>
         public static Vector3 mousePosition { get; internal set; }
 
-        public static bool GetKeyDown(KeyCode key) => Mouse(key, mouseDown) ?? down.Contains(key);
-        public static bool GetKey(KeyCode key) => Mouse(key, mouseHeld) ?? held.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => down.Contains(key);
+        public static bool GetKey(KeyCode key) => held.Contains(key);
         public static bool GetMouseButtonDown(int button) => Button(mouseDown, button);
         public static bool GetMouseButton(int button) => Button(mouseHeld, button);
         public static bool GetMouseButtonUp(int button) => Button(mouseUp, button);
@@ -38,7 +37,6 @@ namespace UnityEngine
         public static Touch GetTouch(int index) => throw new ArgumentOutOfRangeException(nameof(index), "Index out of bounds (there are no touches).");
 
         static bool Button(bool[] state, int button) => button >= 0 && button < 3 && state[button];
-        static bool? Mouse(KeyCode key, bool[] state) => key >= KeyCode.Mouse0 && key <= KeyCode.Mouse2 ? state[key - KeyCode.Mouse0] : (bool?)null;
 
         internal static void SetMouse(Vector3 position, bool pressed, bool holding, bool released)
         {

@@ -67,14 +67,6 @@ namespace UnityEngine
         public MissingReferenceException(string message) : base(message) { }
     }
 
-    // Inspector attributes: SerializeField and RequireComponent, which have an effect here.
+    // Inspector attribute: SerializeField, which has an effect here.
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
-
-    /// <summary>AddComponent adds the required component first when the GameObject lacks it.</summary>
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    public sealed class RequireComponent : Attribute
-    {
-        internal readonly Type type;
-        public RequireComponent(Type requiredComponent) { type = requiredComponent; }
-    }
 }

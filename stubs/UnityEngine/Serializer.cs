@@ -117,7 +117,7 @@ namespace UnityEngine
 
         static GameObject Copy(GameObject g, Transform parent, Dictionary<Object, Object> map)
         {
-            var c = new GameObject(g._name) { tag = g.tag, layer = g.layer, active = g.active };
+            var c = new GameObject(g._name) { tag = g.tag, active = g.active };
             if (parent != null) c.tr.SetParent(parent, false);
             if (g.tr is RectTransform) c.ReplaceTransform(new RectTransform());
             c.tr.CopyFrom(g.tr);

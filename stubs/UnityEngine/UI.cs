@@ -21,7 +21,6 @@ namespace UnityEngine.Events
 
 namespace UnityEngine.UI
 {
-    [RequireComponent(typeof(RectTransform))]
     public class Graphic : Behaviour { }
 
     public class Text : Graphic
@@ -34,12 +33,10 @@ namespace UnityEngine.UI
         public Texture texture { get; set; }
     }
 
-    [RequireComponent(typeof(RectTransform))]
     public class Button : Behaviour
     {
         [Serializable] public class ButtonClickedEvent : UnityEvent { }
 
-        public bool interactable { get; set; } = true;
         public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
     }
 }
