@@ -1,5 +1,5 @@
 // The typed commands of the start: tap NAME, key NAME, swipe left|right, wait SECONDS, open NAME,
-// show, quit. Each action lets the game run half a second afterwards so its effects settle.
+// set NAME NUMBER, show, quit. Each action lets the game run half a second afterwards so its effects settle.
 using System;
 using System.IO;
 using System.Linq;
@@ -9,6 +9,7 @@ using UnityEngine.UI;
 public static class Commands
 {
     public const float Settle = 0.5f;
+    const string Usage = "commands: tap NAME, key NAME, swipe left|right, wait SECONDS, open NAME, set NAME NUMBER, show, quit";
 
     /// <summary>Runs one command; false when the program should end.</summary>
     public static bool Run(string line, TextWriter output)
@@ -37,8 +38,20 @@ public static class Commands
                 Host.Run(float.Parse(argument, System.Globalization.CultureInfo.InvariantCulture));
                 return !Host.QuitRequested;
             case "open":
+                if (argument == "Pause")
+                    GuiEventManager.instance.Pause();
                 GameObject.Find("ScreenManager").GetComponent<ScreenManager>().LoadScreen(argument);
                 break;
+            case "set":
+                string[] words = argument.Split(' ');
+                System.Reflection.FieldInfo field = typeof(GUIManager).GetField(words[0]);
+                if (words.Length != 2 || field == null || field.FieldType != typeof(int) || !int.TryParse(words[1], out int number))
+                {
+                    output.WriteLine(Usage);
+                    return true;
+                }
+                field.SetValue(GUIManager.instance, number);
+                return true;
             case "show":
                 Show(output);
                 return true;
@@ -47,7 +60,7 @@ public static class Commands
             case "":
                 return true;
             default:
-                output.WriteLine("commands: tap NAME, key NAME, swipe left|right, wait SECONDS, open NAME, show, quit");
+                output.WriteLine(Usage);
                 return true;
         }
         Host.Run(Settle);
@@ -57,6 +70,7 @@ public static class Commands
     static void Show(TextWriter output)
     {
         output.WriteLine("scene " + Application.loadedLevel + " " + Application.loadedLevelName);
+        output.WriteLine("volume " + AudioListener.volume);
         foreach (ScreenManager manager in UnityEngine.Object.FindObjectsOfType<ScreenManager>())
             output.WriteLine("  " + manager.name + ": " + (manager.mcurScreen != null ? manager.mcurScreen.name : "-"));
         foreach (GameObject item in Host.SceneObjects.Where(o => o.activeInHierarchy))
@@ -75,6 +89,7 @@ public static class Commands
         Text text = item.GetComponent<Text>();
         GUITexture guiTexture = item.GetComponent<GUITexture>();
         RawImage image = item.GetComponent<RawImage>();
+        Renderer renderer = item.GetComponent<Renderer>();
         string shown = "";
         if (guiText != null && guiText.enabled)
             shown += " \"" + guiText.text + "\"";
@@ -84,10 +99,13 @@ public static class Commands
             shown += " [" + (guiTexture.texture != null ? guiTexture.texture.name : "") + "]";
         if (image != null)
             shown += " [" + (image.texture != null ? image.texture.name : "") + "]";
+        if (renderer != null && renderer.material.mainTexture != null)
+            shown += " [" + renderer.material.mainTexture.name + "]";
         if (item.GetComponent<TextField>() != null)
             shown += " {" + item.GetComponent<TextField>().textFieldValue + "}";
-        if (item.GetComponent<GUIItemButton>() != null || item.GetComponent<GUIButton>() != null || item.GetComponent<Button>() != null)
-            shown += " (button)";
+        Behaviour button = (Behaviour)item.GetComponent<GUIItemButton>() ?? (Behaviour)item.GetComponent<GUIButton>() ?? item.GetComponent<Button>();
+        if (button != null)
+            shown += button.enabled ? " (button)" : " (button, off)";
         return shown.Length > 0 ? shown : null;
     }
 

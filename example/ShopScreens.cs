@@ -36,6 +36,8 @@ public static partial class GameScenes
         manager.FreeVide3 = ShopButton(shop, "FreeVideo").gameObject;
         manager.FreeVideo1 = ShopButton(shop, "FreeVideo1").gameObject;
         manager.FreeVideo2 = ShopButton(shop, "FreeVideo2").gameObject;
+        manager.FreeVideo1.SetActive(false);
+        manager.FreeVideo2.SetActive(false);
         foreach (string name in new[] { "1_BackBtn", "4_SoccerkitBtn", "CoinShop" })
             ShopButton(shop, name);
         GUITexture panel = Blank.Element<GUITexture>(shop.transform, "CoinShopPanel");

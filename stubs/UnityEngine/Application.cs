@@ -1,7 +1,10 @@
 // Stand-in for the Unity engine (not Unity's code): the static services — Application, Screen, Time (simulated),
-// Random (seedable), Debug (to standard error), PlayerPrefs (in memory), AudioListener, SystemInfo.
+// Random (seedable), Debug (to standard error), PlayerPrefs (in memory or in a file), AudioListener, SystemInfo.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -68,10 +71,22 @@ namespace UnityEngine
         static string Text(object message) => message?.ToString() ?? "Null";
     }
 
-    /// <summary>An in-memory store (emptied by Host.Reset); a value read with the wrong type gives the default.</summary>
+    /// <summary>An in-memory store (emptied by Host.Reset); a value read with the wrong type gives the default.
+    /// Open (the host's, not Unity's) keeps it in a file: one key a line, "int|float|string KEY VALUE".</summary>
     public static class PlayerPrefs
     {
         static readonly Dictionary<string, object> store = new Dictionary<string, object>();
+        static string file;
+
+        /// <summary>Reads the store from the file (a missing file is a first launch); Save() writes it back.</summary>
+        public static void Open(string path)
+        {
+            file = path;
+            if (!File.Exists(path)) return;
+            foreach (var parts in File.ReadAllLines(path).Select(l => l.Split(' ', 3)).Where(p => p.Length == 3))
+                store[parts[1]] = parts[0] == "int" ? int.Parse(parts[2], CultureInfo.InvariantCulture)
+                    : parts[0] == "float" ? float.Parse(parts[2], CultureInfo.InvariantCulture) : (object)parts[2];
+        }
 
         public static int GetInt(string key, int defaultValue = 0) => store.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
         public static float GetFloat(string key, float defaultValue = 0) => store.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
@@ -79,8 +94,14 @@ namespace UnityEngine
         public static void SetInt(string key, int value) => store[key] = value;
         public static void SetFloat(string key, float value) => store[key] = value;
         public static void SetString(string key, string value) => store[key] = value ?? "";
-        public static void DeleteAll() => store.Clear();
-        public static void Save() { }
+        internal static void Clear() { store.Clear(); file = null; }
+
+        public static void Save()
+        {
+            if (file != null)
+                File.WriteAllLines(file, store.Select(e => (e.Value is int ? "int " : e.Value is float ? "float " : "string ")
+                    + e.Key + " " + Convert.ToString(e.Value, CultureInfo.InvariantCulture)));
+        }
     }
 
     /// <summary>Nothing is heard; the volume is only kept.</summary>

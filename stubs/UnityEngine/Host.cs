@@ -40,7 +40,7 @@ namespace UnityEngine
             deferDepth = 0; pendingLoad = -1; mouseTarget = null; mouseMessages = null;
             QuitRequested = false;
             Time.Reset(); Input.Clear(); Input.mousePosition = Vector3.zero;
-            PlayerPrefs.DeleteAll(); AudioListener.volume = 1;
+            PlayerPrefs.Clear(); AudioListener.volume = 1;
             SetScreen(1280, 720); Random.InitState(1);
             Application.loadedLevel = -1; Application.loadedLevelName = ""; Application.targetFrameRate = -1;
         }
