@@ -157,9 +157,9 @@ public class KitTests
     }
 
     /// <summary>Opens the older page through the old menu, with some items unlocked and the held items.</summary>
-    static GuiEventManager OpenPage(int ball = 0, int stadium = 0, int avatar = 0, int opponent = 0)
+    static GuiEventManager OpenPage(int ball = 0, int stadium = 0, int avatar = 0, int opponent = 0, int xp = 0)
     {
-        Game.Start();
+        Game.Start(("Career_totalXp", xp));
         GuiEventManager gui = GuiEventManager.instance;
         gui.lockBallTextureflag[1] = gui.lockAvatarTextureflag[0] = gui.lockOpponentTextureflag[0] = gui.lockStadiumTextureflag[0] = true;
         (gui.ballindex, gui.stadiumIndex, gui.avatarIndex, gui.wallIndex, gui.oppIndex) = (ball, stadium, avatar, avatar, opponent);
@@ -223,7 +223,7 @@ public class KitTests
     [Fact]
     public void OldKitStartsOnHeldItemsAndRunsItsSideButtons()
     {
-        OpenPage(ball: 2, stadium: 1, avatar: 2, opponent: 3);
+        OpenPage(ball: 2, stadium: 1, avatar: 2, opponent: 3, xp: 3000);
         Assert.Equal("balls2", Shown("BallItem"));
         Assert.False(Locked("BallItem"));
         Assert.Equal("stadiums1", Shown("StadiumItem"));
@@ -245,9 +245,8 @@ public class KitTests
         Assert.Single(Host.SceneObjects, o => o.name == "Football");
         Assert.True(oldBall == null);
 
-        DeviceServices.Achievements.Add("3");
-        Game.Run("tap Achievement", "tap RemoveAds");
-        Assert.True(Game.Asked("Show_Achievement"));
+        Game.Run("open GameOver", "tap MySoccerKit(Clone)/Achievement", "tap RemoveAds");
+        Assert.True(Game.Asked("Send_Achievement 1") && Game.Asked("Show_Achievement"));
         Assert.True(Game.Asked("InAppNonConsumable 0 -> false"));
         Assert.False(Host.QuitRequested);
         Game.Run("key Escape");

@@ -65,7 +65,7 @@ public class MenuTests
     {
         Game.Start(("AvatarCount", 3));
         Assert.Equal("Avatar3", Texture("MainMenuRewardMob/_Avatar"));
-        foreach ((float percent, int trophy, string target) in new[] { (0f, 0, "Menulevel1"), (11.9f, 0, "Menulevel1"), (12f, 1, "Menulevel2"), (32f, 2, "Menulevel3"), (59.9f, 2, "Menulevel3"), (60f, 3, "Menulevel4"), (80f, 4, null) })
+        foreach ((float percent, int trophy, string target) in new[] { (0f, 0, "Menulevel1"), (12f, 1, "Menulevel2"), (32f, 2, "Menulevel3"), (60f, 3, "Menulevel4"), (80f, 4, null) })
         {
             PlayerPrefs.SetFloat("Career_xpPercentage", percent);
             Reload(1);

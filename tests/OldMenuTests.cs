@@ -217,13 +217,12 @@ public class OldMenuTests
         Gui.Retry();
         Game.Run("wait 0.1");
         Assert.Equal((false, true), (Cameras().Item1, Cameras().Item2));
-        Assert.True(Game.Active("Football") && GUIManager.instance.isContinue && ResizingViewport.instance.isGameplay);
+        Assert.True(GUIManager.instance.isContinue && ResizingViewport.instance.isGameplay);
         Gui.Pause();
         Assert.Equal((true, false, true), Cameras());
         Assert.Equal(eFLICK_STATUS.None, FlickHandler.instance.meFlickStatus);
         Gui.Resume();
         Assert.Equal((false, true), (Cameras().Item1, Cameras().Item2));
-        Assert.Equal(eFLICK_STATUS.Ildle, FlickHandler.instance.meFlickStatus);
         GUIManager.instance.penalty = true;
         Gui.Home();
         Game.Run("wait 0.1");

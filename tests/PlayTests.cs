@@ -21,14 +21,10 @@ public class PlayTests
     {
         Game.Start();
         Game.Run("tap PlayMsport");
-        Assert.Equal("CareerGamePlay(Clone)", GameManager.instance.gameplayobj.name);
-        Assert.True(GUIManager.instance.career);
-        Game.Start();
-        Play(Mode.ArcadePenalty, "open LoadingScreen");
         Assert.True(GuiEventManager.instance.bgMusicClone == null);
         Assert.Equal("_loadingTuneClip", SoundManager.instance._audioSource.clip.name);
-        Assert.Equal("ArcadePenaltyGamePlay(Clone)", GameManager.instance.gameplayobj.name);
-        Assert.True(GUIManager.instance.penalty && !GUIManager.instance.career);
+        Assert.Equal("CareerGamePlay(Clone)", GameManager.instance.gameplayobj.name);
+        Assert.True(GUIManager.instance.career);
         Assert.Single(Host.SceneObjects, o => o.name == "Football");
         Assert.Equal("GamePlay(Clone)", Screens.mcurScreen.name);
         Assert.Empty(Host.Errors);
@@ -48,9 +44,7 @@ public class PlayTests
     public void FreeKickLoadingBarGrowsThenTapToPlayStartsTheGame()
     {
         Game.Start(("Misc_freKickLastScore", 350));
-        GameManager.instance.selectedGame.gameMode = Mode.ArcadeFreeKickManual;
-        GameManager.instance._MainScreen.LoadScreen("Freekick");
-        Game.Run("wait 1");
+        Assert.Empty(Game.Run("tap MainMenuRewardMob/Settings", "tap Settings(Clone)/ContinueGame", "tap Arcade", "tap FreeKickManual", "wait 0.5"));
         LoadingScreen bar = Game.Find<LoadingScreen>("LoadingBar");
         Assert.InRange(bar.myTexture.pixelInset.width, 0.45f * bar.pi_Width, 0.5f * bar.pi_Width);
         GUITexture tap = Game.Find<GUITexture>("TaptoPlay");

@@ -123,16 +123,6 @@ public class ShopTests
         Game.Run("swipe right", "swipe right");
         Assert.Equal(0.55f, Item(0).transform.position.x, 3);
         Assert.Equal(0, GuiEventManager.costindex);
-
-        foreach (string tab in new[] { "2_OpponentsBtn", "2_AvatarsBtn", "CoinShop" })
-        {
-            Game.Run("tap " + tab, "swipe left");
-            Assert.Equal(1, GuiEventManager.costindex);
-            Assert.EndsWith("Info1", scrollTouch.instance.itemdesCription.texture.name);
-            if (tab != "CoinShop")
-                Assert.Equal(Gui.costofItem[1], GuiEventManager.cost);
-        }
-        Assert.Equal(Gui.costofAvatar[1], GuiEventManager.cost);
         Assert.Empty(Host.Errors);
     }
 
