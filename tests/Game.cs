@@ -1,4 +1,5 @@
 // Starts the game as the example does (splash, then the stadium) and runs typed commands.
+using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -11,16 +12,42 @@ static class Game
     /// <summary>A fresh start with the given saved data; the splash loads the stadium.</summary>
     public static void Start(params (string key, int value)[] saved)
     {
-        Host.Reset();
-        DeviceServices.Log.Clear();
-        DeviceServices.Achievements.Clear();
-        DeviceServices.Scores.Clear();
-        DeviceServices.Store = (type, id) => false;
+        Reset();
         foreach ((string key, int value) in saved)
             PlayerPrefs.SetInt(key, value);
         GameScenes.Register();
         Host.LoadScene(0);
         Host.Run(1f);
+    }
+
+    /// <summary>Runs the example program with its saved data in file and the commands as its input; returns what it printed.</summary>
+    public static string Main(string file, params string[] commands)
+    {
+        Reset();
+        TextReader input = Console.In;
+        TextWriter output = Console.Out;
+        StringWriter printed = new StringWriter();
+        Console.SetIn(new StringReader(string.Join("\n", commands)));
+        Console.SetOut(printed);
+        try
+        {
+            Program.Main(new[] { file });
+        }
+        finally
+        {
+            Console.SetIn(input);
+            Console.SetOut(output);
+        }
+        return printed.ToString();
+    }
+
+    static void Reset()
+    {
+        Host.Reset();
+        DeviceServices.Log.Clear();
+        DeviceServices.Achievements.Clear();
+        DeviceServices.Scores.Clear();
+        DeviceServices.Store = (type, id) => false;
     }
 
     /// <summary>Runs typed commands, one a line, and returns what they printed.</summary>

@@ -193,7 +193,7 @@ public class PlayTests
     public void BackOnPauseResumes()
     {
         Game.Start();
-        Game.Run("open Pause");
+        Game.Run("tap PlayMsport", "open Pause");
         FlickHandler.instance.meFlickStatus = eFLICK_STATUS.None;
         Game.Run("key Escape");
         Assert.Equal(eFLICK_STATUS.Ildle, FlickHandler.instance.meFlickStatus);
@@ -208,8 +208,7 @@ public class PlayTests
         Game.Run("tap Tournament");
         Assert.Equal(2, Application.loadedLevel);
         int posted = MSportsHandler.Instance.PostedScores.Count;
-        GUIManager.instance.xpPoint = 77;
-        Game.Run("open GameOver");
+        Game.Run("set xpPoint 77", "open GameOver");
         Assert.False(Game.Active("3_MenuBtn") || Game.Active("3_ContinueBtn"));
         Assert.Equal(77, MSportsHandler.Instance.PostedScores.Skip(posted).Single());
         Game.Run("wait 0.5");
@@ -224,15 +223,17 @@ public class PlayTests
     public void ShotPopupsShowTheirImageSetTapToSkipAndCloseThemselves()
     {
         Game.Start();
-        GUIManager.instance.comboHit = 3;
-        Game.Run("open Combo");
+        Game.Run("set comboHit 3", "open Combo");
         Assert.Equal("_Image0", Texture("_GaolTextre"));
-        GUIManager.instance.comboHit = 20;
-        Game.Run("open BonusHit");
+        Game.Run("set comboHit 20", "open BonusHit");
         Assert.Equal("_Image4", Texture("_GaolTextre"));
-        GUIManager.instance.TotalXP = 80000;
-        Game.Run("open LevelUp");
+        Game.Run("set comboHit 4", "open Combo");
+        Assert.Null(Texture("_GaolTextre"));
+        Assert.StartsWith("commands:", Game.Run("set combo 5"));
+        Game.Run("set TotalXP 80000", "open LevelUp");
         Assert.Equal("_Image1", Texture("_GaolTextre"));
+        Game.Run("set TotalXP 150000", "open LevelUp");
+        Assert.Equal("_Image2", Texture("_GaolTextre"));
         foreach (string popup in new[] { "Goal", "Miss" })
         {
             Game.Run("open " + popup);

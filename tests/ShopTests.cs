@@ -146,6 +146,8 @@ public class ShopTests
         Shown(Shop.PurchaseButton, Shop.FreeVideo1, Shop.ball4Counter);
         Game.Run("tap 2_AvatarsBtn");
         Shown(Shop.PurchaseButton, Shop.FreeVideo2, Shop.ball7Counter);
+        Open(("Unlock1", 1));
+        Shown();
         Assert.Empty(Host.Errors);
     }
 
