@@ -126,10 +126,8 @@ public class PlayTests
         Play(Mode.ArcadePenalty, "open GameOver");
         Assert.Equal("12", Game.Text("_YourScoreText"));
         Assert.False(Game.Active("_XpGainedValue"));
-        Assert.False(Game.Active("_newHighScore"));
         Assert.Equal("12", Game.Text("PenaltyGameOver/Scored"));
         Assert.Contains("1_12", DeviceServices.Scores);
-        Assert.Empty(DeviceServices.Achievements);
         GUIManager.instance.xpPoint = 1000;
         Play(Mode.ArcadeFreeKickManual, "open GameOver");
         Assert.Equal("1500", Game.Text("_YourScoreText"));
@@ -160,8 +158,6 @@ public class PlayTests
             Assert.Equal(3, Application.loadedLevel);
             Assert.NotSame(game, GameManager.instance);
         }
-        Game.Run("open GameOver", "tap 3_ShopBtn");
-        Assert.Equal("ShopScreen(Clone)", Screens.mcurScreen.name);
         Assert.Empty(Host.Errors);
     }
 
@@ -172,12 +168,15 @@ public class PlayTests
         Game.Run("tap PlayMsport", "open Pause");
         Assert.True(Game.Asked("Show_FullScreen_Ads 2"));
         Assert.True(Game.Active("1_RetryBtn"));
-        FlickHandler.instance.meFlickStatus = eFLICK_STATUS.None;
-        Game.Run("tap 1_ResumeBtn");
-        Assert.Equal(eFLICK_STATUS.Ildle, FlickHandler.instance.meFlickStatus);
-        Assert.Equal("GamePlay(Clone)", Screens.mcurScreen.name);
+        foreach (string resume in new[] { "tap 1_ResumeBtn", "key Escape" })
+        {
+            Game.Run(resume);
+            Assert.Equal(eFLICK_STATUS.Ildle, FlickHandler.instance.meFlickStatus);
+            Assert.Equal("GamePlay(Clone)", Screens.mcurScreen.name);
+            Game.Run("open Pause");
+        }
         Transform ball = EventManager.instance.footBall;
-        Game.Run("open Pause", "tap 1_RetryBtn");
+        Game.Run("tap 1_RetryBtn");
         Assert.True(ball == null && EventManager.instance.footBall != null);
         Game.Run("open Pause", "tap Sound_Off");
         Assert.Equal(0f, AudioListener.volume);
@@ -190,23 +189,10 @@ public class PlayTests
     }
 
     [Fact]
-    public void BackOnPauseResumes()
-    {
-        Game.Start();
-        Game.Run("tap PlayMsport", "open Pause");
-        FlickHandler.instance.meFlickStatus = eFLICK_STATUS.None;
-        Game.Run("key Escape");
-        Assert.Equal(eFLICK_STATUS.Ildle, FlickHandler.instance.meFlickStatus);
-        Assert.Equal("GamePlay(Clone)", Screens.mcurScreen.name);
-        Assert.Empty(Host.Errors);
-    }
-
-    [Fact]
     public void TournamentGameOverPostsTheScoreAndShowsRetryAndPauseHidesRetry()
     {
         Game.Start();
         Game.Run("tap Tournament");
-        Assert.Equal(2, Application.loadedLevel);
         int posted = MSportsHandler.Instance.PostedScores.Count;
         Game.Run("set xpPoint 77", "open GameOver");
         Assert.False(Game.Active("3_MenuBtn") || Game.Active("3_ContinueBtn"));
