@@ -30,28 +30,27 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get; internal set; } = 1280;
-        public static int height { get; internal set; } = 720;
+        public static int width => 1280;
+        public static int height => 720;
     }
 
     /// <summary>Simulated time: every Host frame advances it by Host.Step.</summary>
     public static class Time
     {
-        internal static double now, real;
+        internal static double now;
+        internal static int frameCount;
 
         public static float time => (float)now;
-        public static float realtimeSinceStartup => (float)real;
+        public static float realtimeSinceStartup => (float)now;
         public static float deltaTime => Host.Step;
-        public static int frameCount { get; private set; }
 
         internal static void Advance(float step)
         {
             now += step;
-            real += step;
             frameCount++;
         }
 
-        internal static void Reset() { now = real = 0; frameCount = 0; }
+        internal static void Reset() { now = 0; frameCount = 0; }
     }
 
     public static class Random
@@ -65,10 +64,7 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static void Log(object message) => Console.Error.WriteLine(Text(message));
-        public static void LogWarning(object message) => Console.Error.WriteLine("Warning: " + Text(message));
-        public static void LogError(object message) => Console.Error.WriteLine("Error: " + Text(message));
-        static string Text(object message) => message?.ToString() ?? "Null";
+        public static void Log(object message) => Console.Error.WriteLine(message?.ToString() ?? "Null");
     }
 
     /// <summary>An in-memory store (emptied by Host.Reset); a value read with the wrong type gives the default.
@@ -89,7 +85,7 @@ namespace UnityEngine
         }
 
         public static int GetInt(string key, int defaultValue = 0) => store.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
-        public static float GetFloat(string key, float defaultValue = 0) => store.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
+        public static float GetFloat(string key, float defaultValue) => store.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
         public static string GetString(string key, string defaultValue = "") => store.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
         public static void SetInt(string key, int value) => store[key] = value;
         public static void SetFloat(string key, float value) => store[key] = value;
@@ -105,7 +101,7 @@ namespace UnityEngine
     }
 
     /// <summary>Nothing is heard; the volume is only kept.</summary>
-    public sealed class AudioListener : Behaviour
+    public static class AudioListener
     {
         public static float volume { get; set; } = 1;
     }

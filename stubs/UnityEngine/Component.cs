@@ -23,7 +23,12 @@ namespace UnityEngine
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public Component GetComponent(string type) => gameObject.GetComponent(type);
-        public T GetComponentInParent<T>() => gameObject.GetComponentInParent<T>();
+        public T GetComponentInParent<T>()
+        {
+            for (var t = gameObject.tr; t != null; t = t._parent)
+                foreach (var c in t.go.components) if (c is T found) return found;
+            return default;
+        }
 
         /// <summary>Called on a fresh copy made by Instantiate after its fields were copied.</summary>
         internal virtual void OnCloned() { }
@@ -33,7 +38,7 @@ namespace UnityEngine
     {
         internal bool _enabled = true;
 
-        /// <summary>For a script on an active object, a change sends OnEnable or OnDisable.</summary>
+        /// <summary>For a script on an active object, enabling sends OnEnable.</summary>
         public bool enabled
         {
             get => _enabled;

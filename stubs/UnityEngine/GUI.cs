@@ -8,7 +8,7 @@ namespace UnityEngine
         /// The element's rectangle in screen pixels: x = position.x * Screen.width + inset x, y likewise; the width is
         /// the inset width, or localScale.x * Screen.width when that is 0, or 1 when both are 0 (the height likewise).
         /// </summary>
-        public Rect GetScreenRect(Camera camera = null)
+        public Rect GetScreenRect()
         {
             var p = transform.position;
             var s = transform.localScale;
@@ -19,7 +19,7 @@ namespace UnityEngine
         }
 
         /// <summary>Whether a screen point (pixels) is inside GetScreenRect(); the camera is not used.</summary>
-        public bool HitTest(Vector3 screenPosition, Camera camera = null) => GetScreenRect().Contains(screenPosition);
+        public bool HitTest(Vector3 screenPosition, Camera camera) => GetScreenRect().Contains(screenPosition);
 
         internal virtual Rect Inset => default;
     }
@@ -37,7 +37,7 @@ namespace UnityEngine
         Material _material;
         public string text { get; set; } = "";
         /// <summary>Created on first use; each GUIText (and each copy) has its own.</summary>
-        public Material material { get => _material ??= new Material { name = "Font Material" }; set => _material = value; }
+        public Material material => _material ??= new Material { name = "Font Material" };
         internal override void OnCloned() { if (_material != null) _material = new Material(_material); }
     }
 
@@ -57,9 +57,8 @@ namespace UnityEngine
 
         /// <summary>The viewport rectangle, as fractions of the screen (default 0,0,1,1).</summary>
         public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
-        public Rect pixelRect => new Rect(rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height);
 
-        public Vector3 ScreenToViewportPoint(Vector3 p) { var r = pixelRect; return new Vector3((p.x - r.x) / r.width, (p.y - r.y) / r.height, p.z); }
+        public Vector3 ScreenToViewportPoint(Vector3 p) { var r = rect; return new Vector3((p.x - r.x * Screen.width) / (r.width * Screen.width), (p.y - r.y * Screen.height) / (r.height * Screen.height), p.z); }
     }
 
     public class Renderer : Component
@@ -75,7 +74,6 @@ namespace UnityEngine
                 if (!own) { _material = _material == null ? new Material() : new Material(_material); own = true; }
                 return _material;
             }
-            set { _material = value; own = true; }
         }
 
         internal override void OnCloned() => own = false;
@@ -91,15 +89,11 @@ namespace UnityEngine
         public Material(Material source) { _name = source._name; color = source.color; mainTexture = source.mainTexture; }
     }
 
-    public class Texture : Object
-    {
-        public virtual int width { get; set; }
-        public virtual int height { get; set; }
-    }
+    public class Texture : Object { }
 
     public class Texture2D : Texture
     {
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        public Texture2D(int width, int height) { }
     }
 
     public class Font : Object { }
@@ -107,15 +101,13 @@ namespace UnityEngine
     [System.Serializable]
     public class GUIStyle
     {
-        public string name { get; set; } = "";
         public Font font { get; set; }
-        public GUIStyle() { }
     }
 
     public class GUISkin : Object
     {
-        public GUIStyle label { get; set; } = new GUIStyle { name = "label" };
-        public GUIStyle textField { get; set; } = new GUIStyle { name = "textfield" };
+        public GUIStyle label { get; } = new GUIStyle();
+        public GUIStyle textField { get; } = new GUIStyle();
     }
 
     public class AudioClip : Object { }

@@ -30,7 +30,7 @@ namespace UnityEngine
         public bool activeSelf => active;
         public bool activeInHierarchy => active && (tr._parent == null || tr._parent.go.activeInHierarchy);
 
-        /// <summary>Activating sends Awake/OnEnable to the behaviours that become active; deactivating sends OnDisable.</summary>
+        /// <summary>Activating sends Awake/OnEnable to the behaviours that become active.</summary>
         public void SetActive(bool value)
         {
             Alive();
@@ -39,18 +39,17 @@ namespace UnityEngine
             Host.RefreshTree(this);
         }
 
-        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
-
-        public Component AddComponent(Type type)
+        public T AddComponent<T>() where T : Component
         {
             Alive();
+            var type = typeof(T);
             if (typeof(Transform).IsAssignableFrom(type))
             {
                 // A GameObject has one Transform; asking for a RectTransform turns it into one.
                 if (type == typeof(RectTransform) && !(tr is RectTransform)) ReplaceTransform(new RectTransform());
-                return tr;
+                return (T)(Component)tr;
             }
-            var c = (Component)Activator.CreateInstance(type, true);
+            var c = (T)Activator.CreateInstance(type, true);
             Serializer.FillDefaults(c);
             Attach(c);
             return c;
@@ -86,12 +85,6 @@ namespace UnityEngine
             return default;
         }
 
-        public Component GetComponent(Type type)
-        {
-            Alive();
-            return components.FirstOrDefault(type.IsInstanceOfType);
-        }
-
         /// <summary>Matches the component class's own name, case-sensitively ("Camera" is not the game's "camera").</summary>
         public Component GetComponent(string type)
         {
@@ -99,14 +92,7 @@ namespace UnityEngine
             return components.FirstOrDefault(c => c.GetType().Name == type);
         }
 
-        public T GetComponentInParent<T>()
-        {
-            for (var t = tr; t != null; t = t._parent)
-                foreach (var c in t.go.components) if (c is T found) return found;
-            return default;
-        }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) =>
+        public T[] GetComponentsInChildren<T>(bool includeInactive) =>
             tr.Subtree().Where(g => includeInactive || g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToArray();
 
         /// <summary>

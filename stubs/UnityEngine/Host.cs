@@ -14,7 +14,7 @@ namespace UnityEngine
         // ---------------------------------------------------------------- host API
 
         /// <summary>Script errors (exceptions out of messages, coroutines, Invoke, button clicks, and engine-detected
-        /// misuse such as a missing Invoke target); each was also logged with Debug.LogError. Cleared by Reset.</summary>
+        /// misuse such as a missing Invoke target); each was also written to standard error. Cleared by Reset.</summary>
         public static readonly List<string> Errors = new List<string>();
 
         /// <summary>Game seconds per frame.</summary>
@@ -27,7 +27,7 @@ namespace UnityEngine
         public static IEnumerable<GameObject> SceneObjects => Walk().ToList();
 
         /// <summary>Forgets everything: objects (destroyed without messages), prefab assets, build list, pending work,
-        /// time, input, PlayerPrefs, screen size (1280x720), Random (seed 1), loaded level (-1), errors.</summary>
+        /// time, input, PlayerPrefs, Random (seed 1), loaded level (-1), errors.</summary>
         public static void Reset()
         {
             foreach (var g in roots.Concat(assets).SelectMany(r => r.tr.Subtree()).ToList())
@@ -37,18 +37,17 @@ namespace UnityEngine
             }
             roots.Clear(); assets.Clear(); behaviours.Clear(); coroutines.Clear(); timers.Clear();
             doomed.Clear(); deferred.Clear(); scenes.Clear(); Errors.Clear();
-            deferDepth = 0; pendingLoad = -1; mouseTarget = null; mouseMessages = null;
+            deferDepth = 0; pendingLoad = -1; mouseTarget = null;
             QuitRequested = false;
             Time.Reset(); Input.Clear(); Input.mousePosition = Vector3.zero;
-            PlayerPrefs.Clear(); AudioListener.volume = 1;
-            SetScreen(1280, 720); Random.InitState(1);
+            PlayerPrefs.Clear(); AudioListener.volume = 1; Random.InitState(1);
             Application.loadedLevel = -1; Application.loadedLevelName = ""; Application.targetFrameRate = -1;
         }
 
         /// <summary>Registers a scene of the build list; build creates its objects (Awake/OnEnable follow after it returns).</summary>
         public static void AddScene(int index, string name, Action build) => scenes[index] = (name, build);
 
-        /// <summary>Loads a scene now: destroys every scene object not kept by DontDestroyOnLoad (with OnDisable/OnDestroy),
+        /// <summary>Loads a scene now: destroys every scene object not kept by DontDestroyOnLoad (with OnDestroy),
         /// sets Application.loadedLevel/loadedLevelName, runs the builder, then sends Awake/OnEnable. Start follows at the next frame.</summary>
         public static void LoadScene(int index)
         {
@@ -61,15 +60,9 @@ namespace UnityEngine
             behaviours.RemoveAll(b => b.destroyed);
             Application.loadedLevel = index;
             Application.loadedLevelName = scene.name;
-            Build(scene.build);
-        }
-
-        /// <summary>Runs code that creates objects with the scene-building rule: Awake/OnEnable are held back
-        /// until it returns, then sent in creation order.</summary>
-        static void Build(Action build)
-        {
+            // The builder runs with Awake/OnEnable held back until it returns, then sent in creation order.
             deferDepth++;
-            try { build(); }
+            try { scene.build(); }
             finally { EndDefer(); }
         }
 
@@ -84,16 +77,15 @@ namespace UnityEngine
             return g;
         }
 
-        /// <summary>One frame: mouse messages, Start, Update, LateUpdate, due Invokes, coroutine steps, then the end
+        /// <summary>One frame: mouse messages, Start, Update, due Invokes, coroutine steps, then the end
         /// of frame (pending destroys, then a pending level load); then time advances by Step and one-frame input clears.</summary>
         public static void Frame()
         {
             SendMouse();
             foreach (var b in behaviours.ToList())
                 if (!b.started && b.live && !b.destroyed) { b.started = true; Send(b, "Start"); }
-            foreach (var name in new[] { "Update", "LateUpdate" })
-                foreach (var b in behaviours.ToList())
-                    if (b.started && b.live && !b.destroyed) Send(b, name);
+            foreach (var b in behaviours.ToList())
+                if (b.started && b.live && !b.destroyed) Send(b, "Update");
             RunTimers();
             foreach (var c in coroutines.ToList()) if (c.Ready) c.Step();
             coroutines.RemoveAll(c => c.done);
@@ -114,24 +106,24 @@ namespace UnityEngine
             Input.Clear();
         }
 
-        /// <summary>Runs frames until that many seconds of real (unscaled) time have passed.</summary>
+        /// <summary>Runs frames until that many seconds of game time have passed.</summary>
         public static void Run(float seconds)
         {
-            double end = Time.real + seconds - 1e-6;
-            while (Time.real < end) Frame();
+            double end = Time.now + seconds - 1e-6;
+            while (Time.now < end) Frame();
         }
 
-        /// <summary>Two frames: the mouse pressed at the centre of the object's screen rectangle (GetMouseButtonDown,
-        /// OnMouseDown), then released (GetMouseButtonUp, OnMouseUp, OnMouseUpAsButton, and a Button's onClick).</summary>
+        /// <summary>Two frames: the mouse pressed at the centre of the object's screen rectangle (GetMouseButtonDown),
+        /// then released (GetMouseButtonUp, OnMouseUpAsButton, and a Button's onClick).</summary>
         public static void Tap(GameObject go)
         {
-            var c = ScreenRect(go).center;
-            var p = new Vector3(c.x, c.y, 0);
+            var r = ScreenRect(go);
+            var p = new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0);
             Input.SetMouse(p, true, true, false);
-            mouseTarget = go; mouseMessages = new[] { "OnMouseDown" }; mouseClick = false;
+            mouseTarget = go; mouseClick = false;
             Frame();
             Input.SetMouse(p, false, false, true);
-            mouseTarget = go; mouseMessages = new[] { "OnMouseUp", "OnMouseUpAsButton" }; mouseClick = true;
+            mouseTarget = go; mouseClick = true;
             Frame();
         }
 
@@ -143,19 +135,17 @@ namespace UnityEngine
             Frame();
         }
 
-        /// <summary>Mouse pressed at from (pixels) on the first frame, held while moving, released at to on the last frame.</summary>
-        public static void Drag(Vector3 from, Vector3 to, int frames = 10)
+        /// <summary>Ten frames: the mouse pressed at from (pixels) on the first, held while moving, released at to on the last.</summary>
+        public static void Drag(Vector3 from, Vector3 to)
         {
-            frames = Math.Max(frames, 2);
+            const int frames = 10;
             for (int i = 0; i < frames; i++)
             {
                 bool last = i == frames - 1;
-                Input.SetMouse(Vector3.Lerp(from, to, i / (float)(frames - 1)), i == 0, !last, last);
+                Input.SetMouse(from + (to - from) * (i / (float)(frames - 1)), i == 0, !last, last);
                 Frame();
             }
         }
-
-        static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
 
         /// <summary>The object's rectangle in screen pixels: a GUIElement's (see GUIElement.GetScreenRect),
         /// otherwise a 1x1 rectangle at its transform.position taken as pixels.</summary>
@@ -172,23 +162,21 @@ namespace UnityEngine
         internal static readonly List<GameObject> roots = new List<GameObject>();  // scene roots, creation order
         internal static readonly List<GameObject> assets = new List<GameObject>(); // prefab asset roots
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-        internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        internal static readonly List<Timer> timers = new List<Timer>();
+        static readonly List<Coroutine> coroutines = new List<Coroutine>();
+        static readonly List<Timer> timers = new List<Timer>();
         static readonly List<Object> doomed = new List<Object>();
         static readonly List<MonoBehaviour> deferred = new List<MonoBehaviour>();
         static readonly Dictionary<int, (string name, Action build)> scenes = new Dictionary<int, (string, Action)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static int deferDepth, pendingLoad = -1;
         static GameObject mouseTarget;
-        static string[] mouseMessages;
         static bool mouseClick;
 
-        internal sealed class Timer
+        sealed class Timer
         {
             public double due;
             public MonoBehaviour owner;
             public string method;
-            public Object victim; // a delayed Destroy
         }
 
         internal static IEnumerable<GameObject> Walk()
@@ -209,10 +197,10 @@ namespace UnityEngine
             Fail("Level '" + name + "' couldn't be loaded because it has not been added to the build settings.");
         }
 
-        internal static void Fail(string message)
+        static void Fail(string message)
         {
             Errors.Add(message);
-            Debug.LogError(message);
+            Console.Error.WriteLine("Error: " + message);
         }
 
         // The exception with its stack, less the reflection frames of the message call.
@@ -221,7 +209,7 @@ namespace UnityEngine
 
         // The parameterless instance method of that name, looked up on the concrete type first, then its bases
         // (so a subclass's own Update hides its base's), any access level; null when there is none.
-        internal static MethodInfo Method(Type type, string name)
+        static MethodInfo Method(Type type, string name)
         {
             if (methods.TryGetValue((type, name), out var m)) return m;
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
@@ -231,7 +219,7 @@ namespace UnityEngine
         }
 
         // Sends a message if the script has it; an IEnumerator result runs as a coroutine (as Unity does for Start).
-        internal static void Send(MonoBehaviour b, string message)
+        static void Send(MonoBehaviour b, string message)
         {
             var m = Method(b.GetType(), message);
             if (m == null) return;
@@ -243,7 +231,7 @@ namespace UnityEngine
         }
 
         // Brings a script's messages up to date with its state: Awake once when its object is first active in the
-        // scene, OnEnable/OnDisable as "enabled and active" changes. Held back while a scene or a clone is built.
+        // scene, OnEnable when it becomes "enabled and active". Held back while a scene or a clone is built.
         internal static void Refresh(MonoBehaviour b)
         {
             if (deferDepth > 0) { deferred.Add(b); return; }
@@ -261,7 +249,7 @@ namespace UnityEngine
             bool want = active && b._enabled;
             if (want == b.live) return;
             b.live = want;
-            Send(b, want ? "OnEnable" : "OnDisable");
+            if (want) Send(b, "OnEnable");
         }
 
         internal static void RefreshTree(GameObject g)
@@ -282,34 +270,32 @@ namespace UnityEngine
             }
         }
 
-        internal static Coroutine StartCoroutine(MonoBehaviour b, IEnumerator routine)
+        internal static void StartCoroutine(MonoBehaviour b, IEnumerator routine)
         {
-            if (routine == null) { Fail("StartCoroutine: routine is null (" + b.GetType().Name + ")"); return null; }
+            if (routine == null) { Fail("StartCoroutine: routine is null (" + b.GetType().Name + ")"); return; }
             if (b.go.asset || !b.go.activeInHierarchy)
             {
                 Fail("Coroutine couldn't be started because the game object '" + b.name + "' is inactive!");
-                return null;
+                return;
             }
             var c = new Coroutine(b, routine);
             coroutines.Add(c);
             c.Step();
-            return c;
         }
 
-        internal static void StopCoroutines(MonoBehaviour b)
+        static void StopCoroutines(MonoBehaviour b)
         {
             foreach (var c in coroutines) if (c.owner == (object)b) c.done = true;
         }
 
-        internal static void AddTimer(float delay, MonoBehaviour owner, string method, Object victim) =>
-            timers.Add(new Timer { due = Time.now + delay, owner = owner, method = method, victim = victim });
+        internal static void AddTimer(float delay, MonoBehaviour owner, string method) =>
+            timers.Add(new Timer { due = Time.now + delay, owner = owner, method = method });
 
         static void RunTimers()
         {
             foreach (var t in timers.Where(t => t.due <= Time.now + 1e-6).OrderBy(t => t.due).ToList())
             {
                 if (!timers.Remove(t)) continue; // cancelled meanwhile
-                if (t.victim != null) { doomed.Add(t.victim); continue; }
                 if (t.owner.destroyed) continue;
                 if (Method(t.owner.GetType(), t.method) == null)
                     Fail("Trying to Invoke method: " + t.owner.GetType().Name + "." + t.method + " couldn't be called.");
@@ -317,14 +303,12 @@ namespace UnityEngine
             }
         }
 
-        internal static void DestroyLater(Object obj, float delay)
+        internal static void DestroyLater(Object obj)
         {
-            if (obj is null) return;
-            if (delay > 0) AddTimer(delay, null, null, obj);
-            else doomed.Add(obj);
+            if (!(obj is null)) doomed.Add(obj);
         }
 
-        // Destroys at once: a GameObject with its children (OnDisable, then OnDestroy to scripts that had Awake), or one component.
+        // Destroys at once: a GameObject with its children (OnDestroy to scripts that had Awake), or one component.
         static void DestroyNow(Object obj)
         {
             if (obj.destroyed) return;
@@ -359,7 +343,6 @@ namespace UnityEngine
         {
             if (b.dying || b.destroyed) return;
             b.dying = true;
-            if (b.live) { b.live = false; Send(b, "OnDisable"); }
             if (b.awoken) Send(b, "OnDestroy");
             StopCoroutines(b);
             timers.RemoveAll(t => t.owner == (object)b);
@@ -371,12 +354,12 @@ namespace UnityEngine
             var g = mouseTarget;
             if (g is null) return;
             mouseTarget = null;
-            if (g.destroyed || g.asset || !g.activeInHierarchy) { Debug.LogWarning("Tap: '" + g.name + "' is not an active scene object"); return; }
-            foreach (var message in mouseMessages)
-                foreach (var b in g.components.OfType<MonoBehaviour>().ToList())
-                    if (!b.destroyed) Send(b, message);
+            if (g.destroyed || g.asset || !g.activeInHierarchy) { Console.Error.WriteLine("Warning: Tap: '" + g.name + "' is not an active scene object"); return; }
+            if (!mouseClick) return;
+            foreach (var b in g.components.OfType<MonoBehaviour>().ToList())
+                if (!b.destroyed) Send(b, "OnMouseUpAsButton");
             var button = g.GetComponent<UI.Button>();
-            if (mouseClick && button != null && button.enabled)
+            if (button != null && button.enabled)
             {
                 try { button.onClick.Invoke(); }
                 catch (Exception e) { ScriptError(e, g.name + " Button.onClick"); }

@@ -12,7 +12,6 @@ namespace UnityEngine
     static class Serializer
     {
         const BindingFlags Declared = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-        const int MaxDepth = 7;
         static readonly Dictionary<Type, FieldInfo[]> fieldCache = new Dictionary<Type, FieldInfo[]>();
 
         // Instance fields of any access level, declared by the type and its bases, stopping at the engine's own base classes.
@@ -33,51 +32,43 @@ namespace UnityEngine
 
         static bool IsList(Type t) => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>);
 
-        static bool IsSerialized(FieldInfo f) =>
-            !f.IsInitOnly && !f.IsLiteral && !f.IsDefined(typeof(NonSerializedAttribute), false) && (f.IsPublic || f.IsDefined(typeof(SerializeField), false));
-
-        static object New(Type t)
-        {
-            try { return Activator.CreateInstance(t, true); }
-            catch (MissingMethodException) { return RuntimeHelpers.GetUninitializedObject(t); }
-        }
+        static bool IsSerialized(FieldInfo f) => f.IsPublic || f.IsDefined(typeof(SerializeField), false);
 
         // ------------------------------------------------------------ defaults
 
         /// <summary>Leaves no serialized field null: "" for strings, empty arrays and lists, a new instance for a
         /// [Serializable] class (filled the same way); engine object references stay null.</summary>
-        internal static void FillDefaults(Component c) => Fill(c, Fields(c.GetType()), 0);
+        internal static void FillDefaults(Component c) => Fill(c, Fields(c.GetType()));
 
-        static void Fill(object o, IEnumerable<FieldInfo> fields, int depth)
+        static void Fill(object o, IEnumerable<FieldInfo> fields)
         {
             foreach (var f in fields)
             {
                 if (!IsSerialized(f)) continue;
                 var v = f.GetValue(o);
-                var n = Default(f.FieldType, v, depth);
+                var n = Default(f.FieldType, v);
                 if (!ReferenceEquals(n, v)) f.SetValue(o, n);
             }
         }
 
-        static object Default(Type t, object v, int depth)
+        static object Default(Type t, object v)
         {
-            if (depth > MaxDepth) return v;
             if (v == null)
             {
                 if (t == typeof(string)) return "";
                 if (t.IsArray && t.GetArrayRank() == 1) return Array.CreateInstance(t.GetElementType(), 0);
                 if (IsList(t)) return Activator.CreateInstance(t);
                 if (!IsPlainSerializable(t)) return null;
-                v = New(t);
+                v = Activator.CreateInstance(t, true);
             }
             var type = v.GetType();
             if (IsPlainSerializable(type))
-                Fill(v, AllFields(type), depth + 1);
+                Fill(v, AllFields(type));
             else if (v is IList list && (type.IsArray || IsList(type)))
             {
                 var elem = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
                 if (elem == typeof(string) || IsPlainSerializable(elem))
-                    for (int i = 0; i < list.Count; i++) list[i] = Default(elem, list[i], depth + 1);
+                    for (int i = 0; i < list.Count; i++) list[i] = Default(elem, list[i]);
             }
             return v;
         }
@@ -90,11 +81,10 @@ namespace UnityEngine
 
         // ------------------------------------------------------------ Instantiate
 
-        /// <summary>Deep-copies a GameObject (or a component's GameObject) with its children into the scene; returns
-        /// the copy of what was given. References into the original's hierarchy are pointed at their copies.</summary>
-        internal static Object Instantiate(Object original, (Vector3 position, Quaternion rotation)? place)
+        /// <summary>Deep-copies a GameObject with its children into the scene; returns the copy.
+        /// References into the original's hierarchy are pointed at their copies.</summary>
+        internal static GameObject Instantiate(GameObject source, (Vector3 position, Quaternion rotation)? place)
         {
-            var source = original as GameObject ?? ((Component)original).go;
             var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             Host.BeginDefer(); // Awake/OnEnable of the copies wait until the whole copy exists
             try
@@ -104,13 +94,13 @@ namespace UnityEngine
                 {
                     if (!(pair.Key is Component from) || from is Transform) continue;
                     var to = (Component)pair.Value;
-                    foreach (var f in Fields(from.GetType())) f.SetValue(to, CopyValue(f.GetValue(from), map, 0));
+                    foreach (var f in Fields(from.GetType())) f.SetValue(to, CopyValue(f.GetValue(from), map));
                     to.OnCloned();
                 }
                 root._name = source._name + "(Clone)";
                 root.tr.position = place?.position ?? source.tr.position;
                 root.tr.rotation = place?.rotation ?? source.tr.rotation;
-                return map[original];
+                return root;
             }
             finally { Host.EndDefer(); }
         }
@@ -126,7 +116,7 @@ namespace UnityEngine
             foreach (var k in g.components)
             {
                 if (k is Transform) continue;
-                var copy = (Component)New(k.GetType());
+                var copy = (Component)Activator.CreateInstance(k.GetType(), true);
                 if (k is Behaviour kb) ((Behaviour)copy)._enabled = kb._enabled;
                 map[k] = copy;
                 c.Attach(copy);
@@ -137,7 +127,7 @@ namespace UnityEngine
 
         // Arrays, lists and [Serializable] objects are copied; engine objects are mapped to their copies when they
         // are in the copied hierarchy (so are delegate targets); anything else is shared.
-        static object CopyValue(object v, Dictionary<Object, Object> map, int depth)
+        static object CopyValue(object v, Dictionary<Object, Object> map)
         {
             switch (v)
             {
@@ -151,20 +141,20 @@ namespace UnityEngine
                     var elem = a.GetType().GetElementType();
                     if (elem.IsPrimitive || elem.IsEnum) return a.Clone();
                     var arr = Array.CreateInstance(elem, a.Length);
-                    for (int i = 0; i < a.Length; i++) arr.SetValue(CopyValue(a.GetValue(i), map, depth), i);
+                    for (int i = 0; i < a.Length; i++) arr.SetValue(CopyValue(a.GetValue(i), map), i);
                     return arr;
             }
             var type = v.GetType();
             if (IsList(type))
             {
                 var list = (IList)Activator.CreateInstance(type);
-                foreach (var x in (IList)v) list.Add(CopyValue(x, map, depth));
+                foreach (var x in (IList)v) list.Add(CopyValue(x, map));
                 return list;
             }
-            if (IsPlainSerializable(type) && depth < MaxDepth)
+            if (IsPlainSerializable(type))
             {
                 var copy = RuntimeHelpers.GetUninitializedObject(type);
-                foreach (var f in AllFields(type)) f.SetValue(copy, CopyValue(f.GetValue(v), map, depth + 1));
+                foreach (var f in AllFields(type)) f.SetValue(copy, CopyValue(f.GetValue(v), map));
                 return copy;
             }
             return v;

@@ -35,18 +35,12 @@ namespace UnityEngine
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
 
-        /// <summary>A direct child by name (or a path "a/b" below this one), active or not.</summary>
-        public Transform Find(string name)
-        {
-            var t = this;
-            foreach (var part in name.Split('/'))
-                if ((t = t.children.FirstOrDefault(c => c.go._name == part)) == null) return null;
-            return t;
-        }
+        /// <summary>A direct child by name, active or not.</summary>
+        public Transform Find(string name) => children.FirstOrDefault(c => c.go._name == name);
 
         /// <summary>
         /// Re-parents this object; it joins the scene or the prefab asset its new parent belongs to, and its
-        /// behaviours get Awake/OnEnable/OnDisable as its active state in the hierarchy changes.
+        /// behaviours get Awake/OnEnable as its active state in the hierarchy changes.
         /// </summary>
         public void SetParent(Transform p, bool worldPositionStays)
         {
@@ -74,7 +68,7 @@ namespace UnityEngine
                 foreach (var g in c.Subtree()) yield return g;
         }
 
-        internal virtual void CopyFrom(Transform o)
+        internal void CopyFrom(Transform o)
         {
             localPosition = o.localPosition;
             localScale = o.localScale;

@@ -6,42 +6,36 @@ using UnityEngine.Events;
 
 namespace UnityEngine.Events
 {
-    public delegate void UnityAction();
-
     /// <summary>A list of listeners. Instantiate copies it, pointing listeners on copied objects at the copies
     /// (as Unity does for the calls wired in the inspector).</summary>
     [Serializable]
     public class UnityEvent
     {
-        readonly List<UnityAction> calls = new List<UnityAction>();
-        public void AddListener(UnityAction call) => calls.Add(call);
+        readonly List<Action> calls = new List<Action>();
+        public void AddListener(Action call) => calls.Add(call);
         public void Invoke() { foreach (var call in calls.ToArray()) call(); }
     }
 }
 
 namespace UnityEngine.UI
 {
-    public class Graphic : Behaviour { }
-
-    public class Text : Graphic
+    public class Text : Behaviour
     {
         public string text { get; set; } = "";
     }
 
-    public class RawImage : Graphic
+    public class RawImage : Behaviour
     {
         public Texture texture { get; set; }
     }
 
     public class Button : Behaviour
     {
-        [Serializable] public class ButtonClickedEvent : UnityEvent { }
-
-        public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+        public UnityEvent onClick { get; } = new UnityEvent();
     }
 }
 
 namespace UnityEngine.EventSystems
 {
-    public class EventSystem : Behaviour { }
+    public class EventSystem { }
 }
