@@ -21,7 +21,7 @@ static class Game
     }
 
     /// <summary>Runs the example program with its saved data in file and the commands as its input; returns what it printed.</summary>
-    public static string Main(string file, params string[] commands)
+    public static string Launch(string file, params string[] commands)
     {
         Reset();
         TextReader input = Console.In;

@@ -46,13 +46,13 @@ public class MenuTests
     {
         string file = System.IO.Path.GetTempFileName();
         System.IO.File.WriteAllText(file, "float Career_xpPercentage 45\nint Career_totalXp 3000\n");
-        string first = Game.Main(file, "show", "tap 3_ShopBtn", "swipe left", "tap FreeVideo");
+        string first = Game.Launch(file, "show", "tap 3_ShopBtn", "swipe left", "tap FreeVideo");
         Assert.Contains("_Trophy [levelTrophy2]", first);
         Assert.Contains("_TotalXp \"3000\"", first);
         Assert.Contains("volume 1", first);
         Assert.Contains("BackButton (button, off)", first);
         Assert.Contains("Goalkeeper [goalkeeperTextures0]", first);
-        string second = Game.Main(file, "tap 3_ShopBtn", "swipe left", "show");
+        string second = Game.Launch(file, "tap 3_ShopBtn", "swipe left", "show");
         Assert.Contains("CountNumber1 \"1\"", second);
         Assert.Contains("coins 500", second);
         System.IO.File.Delete(file);
