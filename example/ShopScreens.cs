@@ -15,7 +15,7 @@ public static partial class GameScenes
         gui.costofWalls = new[] { 1000, 2000, 3000 };
         gui.CoinsValue = new[] { 1000, 2000, 3000, 4000, 5000, 6000 };
         gui.lockBallTextureflag = new bool[3];
-        gui.lockOpponentTextureflag = new bool[4];
+        gui.lockOpponentTextureflag = new bool[3];
         gui.lockAvatarTextureflag = new bool[6];
         gui.lockStadiumTextureflag = new bool[3];
         gui.lockWallTextureflag = new bool[3];

@@ -204,6 +204,7 @@ public class CPageView : MonoBehaviour
                 mbMouseActive = true;
 
                 tvClickDisplacement = Vector3.zero;
+                tfDisplacementDiff = 0;
                 tvClickBasePosition = Input.mousePosition;
                 tvClickMovePosition = tvClickBasePosition;
                 if(_ScrollType == eScrollType.ScorllVertical)
@@ -220,7 +221,7 @@ public class CPageView : MonoBehaviour
                 mvGameObjectInitialPosition = _CameraTransform.position;
             }
         }
-        else if (Input.GetMouseButtonUp(0))
+        else if (Input.GetMouseButtonUp(0) && mbMouseActive)
         {
             mbMouseActive = false;
 

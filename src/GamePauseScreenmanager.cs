@@ -15,7 +15,6 @@ public class GamePauseScreenmanager : GUIItemsManager
             Retry.SetActive(false);
         }
         Custom();
-		_Ads = true;
 		ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Hide_Banner_Ads,string.Empty,null);
         if (GameSceneHandler.Instance._eGameStates != GameSceneHandler.eGameStates.M_Sports_Mode)
         {

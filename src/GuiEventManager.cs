@@ -265,7 +265,7 @@ public class GuiEventManager : MonoBehaviour
                     if (previousPage.Count >= 2)
                     {
                         backPrefab = Instantiate(previousPage[previousPage.Count - 2], previousPage[previousPage.Count - 2].transform.position, Quaternion.identity) as GameObject;
-                        previousPage.Remove(previousPage[previousPage.Count - 1]);
+                        previousPage.RemoveAt(previousPage.Count - 1);
 
 
                     }
@@ -822,7 +822,7 @@ public class GuiEventManager : MonoBehaviour
                     camera1.enabled = true;
 
 
-                    previousPage.Remove(previousPage[previousPage.Count - 1]);
+                    previousPage.RemoveAt(previousPage.Count - 1);
 
                     GameObject.Find("CameraRotation").GetComponent<Camera>().enabled = false;
                     GameObject.Find("CameraRotation").GetComponent<CameraRotation>().enabled = false;
@@ -842,7 +842,7 @@ public class GuiEventManager : MonoBehaviour
                     camera1.enabled = true;
                     Destroy(guiManager.highscoreclone);
 
-                    previousPage.Remove(previousPage[previousPage.Count - 1]);
+                    previousPage.RemoveAt(previousPage.Count - 1);
 
                     GameObject.Find("CameraRotation").GetComponent<Camera>().enabled = false;
                     GameObject.Find("CameraRotation").GetComponent<CameraRotation>().enabled = false;
@@ -863,7 +863,7 @@ public class GuiEventManager : MonoBehaviour
                     camera1.enabled = true;
                     Destroy(guiManager.highscoreclone);
 
-                    previousPage.Remove(previousPage[previousPage.Count - 1]);
+                    previousPage.RemoveAt(previousPage.Count - 1);
 
                     GameObject.Find("CameraRotation").GetComponent<Camera>().enabled = false;
                     GameObject.Find("CameraRotation").GetComponent<CameraRotation>().enabled = false;
@@ -893,7 +893,7 @@ public class GuiEventManager : MonoBehaviour
                     if (previousPage.Count > 1)
                     {
 
-                        previousPage.Remove(previousPage[previousPage.Count - 1]);
+                        previousPage.RemoveAt(previousPage.Count - 1);
 
                     }
 
@@ -1168,7 +1168,7 @@ public class GuiEventManager : MonoBehaviour
         if (previousPage.Count > 1)
         {
 
-            previousPage.Remove(previousPage[previousPage.Count - 1]);
+            previousPage.RemoveAt(previousPage.Count - 1);
 
         }
 

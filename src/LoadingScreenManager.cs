@@ -39,7 +39,6 @@ public class LoadingScreenManager : GUIItemsManager {
 		
 		GameManager.instance.StartGame();
 		_screenManager.LoadScreen("GamePlay");
-		Destroy(loadingtuneclone);
 		
 	}
 	 void Update ()
@@ -54,7 +53,7 @@ public class LoadingScreenManager : GUIItemsManager {
 	
 	public override void OnExitAnimationCompleted ()
 	{
-	
+		Destroy(loadingtuneclone);
 	} 
 	
 	public override void OnBackButton ()

@@ -38,8 +38,8 @@ public class MySoccerKit : MonoBehaviour
 	public int priceIndex;
 	Texture2D temp;
 	/// <summary>
-	/// Last index that ChkTextureLocker found unlocked. Stepping onto a locked item leaves it
-	/// unchanged, so ItemSelector then applies the previously unlocked item.
+	/// Last index that ChkTextureLocker found unlocked. Each step first sets it to the group's
+	/// current choice, so stepping onto a locked item makes ItemSelector keep that choice.
 	/// </summary>
 	public int itemIndex;
 	void Start ()
@@ -47,16 +47,20 @@ public class MySoccerKit : MonoBehaviour
 		instance=this;
 		if(ismysoccerKit)
 		{
-			// The wallpaper lock check uses lockAvatarTextureflag, and its texture comes from
+			// The wallpaper lock check (with lockAvatarTextureflag) and its texture both use
 			// avatarIndex, the same index ItemSelector writes for wallpapers.
 			ChkTextureLocker(GuiEventManager.instance.ballindex,ball[0],GuiEventManager.instance.lockBallTextureflag);
-			ChkTextureLocker(GuiEventManager.instance.wallIndex,wall[0],GuiEventManager.instance.lockAvatarTextureflag);
+			ChkTextureLocker(GuiEventManager.instance.avatarIndex,wall[0],GuiEventManager.instance.lockAvatarTextureflag);
 			ChkTextureLocker(GuiEventManager.instance.stadiumIndex,stadium[0],GuiEventManager.instance.lockStadiumTextureflag);
 			ChkTextureLocker(GuiEventManager.instance.oppIndex,opponent[0],GuiEventManager.instance.lockOpponentTextureflag);
 			ball[0].texture			 =	balls			[GuiEventManager.instance.ballindex];
 			stadium[0].texture		 =	stadiums		[GuiEventManager.instance.stadiumIndex];
 			wall[0].texture			 =	wallpapers		[GuiEventManager.instance.avatarIndex];
 			opponent[0].texture		 =	opponents		[GuiEventManager.instance.oppIndex];	
+			ballCount=GuiEventManager.instance.ballindex;
+			stadiumCount=GuiEventManager.instance.stadiumIndex;
+			wallpapersCount=GuiEventManager.instance.avatarIndex;
+			opponentCount=GuiEventManager.instance.oppIndex;
 		}
 		// Turns on background full-screen ads and hides the banner through
 		// ExternalInterfaceHandler.
@@ -152,6 +156,7 @@ public class MySoccerKit : MonoBehaviour
 		// The lock check runs before ItemSelector so that itemIndex reflects this step. ballindex
 		// always stores the browse position, even for a locked ball, while FlickHandler receives
 		// itemIndex.
+		itemIndex=FlickHandler.instance.ballIndex;
 		ChkTextureLocker(ballCount,ball[0],GuiEventManager.instance.lockBallTextureflag);
 		ItemSelector(name);
 		GuiEventManager.instance.ballindex=ballCount;
@@ -168,6 +173,7 @@ public class MySoccerKit : MonoBehaviour
 				ballCount = 0 ;
 				ball[0].texture = balls[ballCount];
 			}
+		itemIndex=FlickHandler.instance.ballIndex;
 		ChkTextureLocker(ballCount,ball[0],GuiEventManager.instance.lockBallTextureflag);
 		ItemSelector(name);
 		GuiEventManager.instance.ballindex=ballCount;
@@ -219,6 +225,7 @@ public class MySoccerKit : MonoBehaviour
 			
 		// Wallpaper steps do not store wallpapersCount; only ItemSelector writes avatarIndex, and
 		// it writes the unlocked itemIndex.
+		itemIndex=GuiEventManager.instance.avatarIndex;
 		ChkTextureLocker(wallpapersCount,wall[0],GuiEventManager.instance.lockAvatarTextureflag);
 		ItemSelector(name);
 		}
@@ -235,6 +242,7 @@ public class MySoccerKit : MonoBehaviour
 				wall[0].texture = wallpapers[wallpapersCount];
 				print(wallpapersCount);
 			}
+		itemIndex=GuiEventManager.instance.avatarIndex;
 		ChkTextureLocker(wallpapersCount,wall[0],GuiEventManager.instance.lockAvatarTextureflag);
 		ItemSelector(name);
 		}
@@ -250,6 +258,7 @@ public class MySoccerKit : MonoBehaviour
 				opponentCount = opponents.Length - 1;
 				opponent[0].texture = opponents[opponentCount];
 			}
+		itemIndex=(int)Goalkeeper.instance.countrygoalkeeper;
 		ChkTextureLocker(opponentCount,opponent[0],GuiEventManager.instance.lockOpponentTextureflag);
 		ItemSelector(name);
 		GuiEventManager.instance.oppIndex=opponentCount;
@@ -266,6 +275,7 @@ public class MySoccerKit : MonoBehaviour
 				opponentCount = 0 ;
 				opponent[0].texture = opponents[opponentCount];
 			}
+		itemIndex=(int)Goalkeeper.instance.countrygoalkeeper;
 		ChkTextureLocker(opponentCount,opponent[0],GuiEventManager.instance.lockOpponentTextureflag);
 		ItemSelector(name);
 		GuiEventManager.instance.oppIndex=opponentCount;

@@ -385,7 +385,7 @@ public class MySoccerKitScreenManager : GUIItemsManager
 		if(opponentCount > 0)
 		{
 			_PrevOpponentBtn.gameObject.SetActive(true);
-     		if(opponentCount == GuiEventManager.instance.lockOpponentTextureflag.Length - 1)
+     		if(opponentCount == GuiEventManager.instance.lockOpponentTextureflag.Length)
 			{
 				_NextOpponentBtn.gameObject.SetActive(false);
 			}

@@ -33,7 +33,10 @@ public class ResizingViewport : MonoBehaviour
             width = Screen.width;
             height = Screen.height;
             ratio = height / ResizingDefaultSizes.Instance.DefaultResolutionHeight;
-
+            if(ratio > width / ResizingDefaultSizes.Instance.DefaultResolutionWidth)
+            {
+                ratio = width / ResizingDefaultSizes.Instance.DefaultResolutionWidth;
+            }
 
             tempRect.width = ResizingDefaultSizes.Instance.DefaultResolutionWidth * ratio / width;
 

@@ -452,7 +452,7 @@ public class ShopScreenManager : GUIItemsManager
             _MoreCoinsBtn.GetComponent<GUIItemButton>().enabled = true;
         }
 
-        if (item.name == "3_MoreCoinsBtn")
+        if (item.name == "CoinShop")
         {
             _BallBtn.texture = _BallBtn.GetComponent<GUIItemButton>()._texNormalState;
             _OpponentsBtn.texture = _OpponentsBtn.GetComponent<GUIItemButton>()._texNormalState;

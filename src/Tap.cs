@@ -31,7 +31,7 @@ public class Tap : MonoBehaviour
                     if (touch.phase == TouchPhase.Began)
                     {
                         mouseUpdate = new Vector3(touch.position.x - ResizingViewport.instance.tempRect.x * Screen.width, touch.position.y, 0);
-
+                        beginPressed = false;
                         if (GetComponent<GUITexture>().HitTest(mouseUpdate, Camera.main))
                         {
                             beginPressed = true;
@@ -56,7 +56,7 @@ public class Tap : MonoBehaviour
             if (Input.GetMouseButtonDown(0))
             {
                 mouseUpdate = new Vector3(Input.mousePosition.x - ResizingViewport.instance.tempRect.x * Screen.width, Input.mousePosition.y, 0);
-
+                beginPressed = false;
                 if (GetComponent<GUITexture>().HitTest(mouseUpdate, Camera.main))
                 {
                     beginPressed = true;

@@ -25,7 +25,7 @@ public Font ipad3Font;
 
 public void Start()
 {
-    if(Screen.height == 320)
+    if(Screen.height < 480)
     {
         // Iphone
         // No changes

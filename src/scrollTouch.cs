@@ -294,6 +294,10 @@ void Awake()
                 isbeginPressed = true;
             }
         }
+        if (isbeginPressed)
+        {
+            flicTime += Time.deltaTime;
+        }
    
         ///      mouse up event
         if (Input.GetMouseButtonUp(0))

@@ -55,6 +55,7 @@ public class KitTests
 
         Game.Run("tap 5_NextOpponentsBtn", "tap 5_NextOpponentsBtn");
         Assert.Equal("_opponent2", Shown("_OpponentTexture"));
+        Assert.True(Game.Active("5_NextOpponentsBtn"));   // the last opponent is still ahead
         Assert.Equal(CountryGoalkeeper.argentina, Goalkeeper.instance.countrygoalkeeper);
         Assert.Equal(2, PlayerPrefs.GetInt("GoalKeeper"));
         Assert.Equal("goalkeeperTextures2", Goalkeeper.instance.GetComponent<Renderer>().material.mainTexture.name);
@@ -193,6 +194,8 @@ public class KitTests
 
         Step("RightO", "OpponentItem", "opponents1", false);
         Assert.Equal(CountryGoalkeeper.italy, Goalkeeper.instance.countrygoalkeeper);
+        Step("rightB", "BallItem", "balls3", true);   // a locked ball keeps the chosen ball, not the opponent's index
+        Assert.Equal(2, FlickHandler.instance.ballIndex);
         Step("RightO", "OpponentItem", "opponents2", true);   // locked: the goalkeeper stays italian
         Assert.Equal(2, gui.oppIndex);
         Assert.Equal(1, PlayerPrefs.GetInt("GoalKeeper"));

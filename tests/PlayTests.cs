@@ -27,6 +27,7 @@ public class PlayTests
         Assert.True(GUIManager.instance.career);
         Assert.Single(Host.SceneObjects, o => o.name == "Football");
         Assert.Equal("GamePlay(Clone)", Screens.mcurScreen.name);
+        Assert.DoesNotContain(Host.SceneObjects, o => o.name == "LoadingTune(Clone)");   // released when the loading screen leaves
         Assert.Empty(Host.Errors);
     }
 
@@ -36,6 +37,7 @@ public class PlayTests
         Game.Start();
         Screens.LoadScreen("LoadingScreen");
         Host.Frame();
+        Assert.Contains(Host.SceneObjects, o => o.name == "LoadingTune(Clone)");   // the tune plays while the screen is up
         Host.Key(KeyCode.Escape);
         Assert.Equal(1, Application.loadedLevel);
     }
