@@ -600,8 +600,6 @@ public class GuiEventManager : MonoBehaviour
                 {
                     oldBuyCoin = Instantiate(BuyCoin, BuyCoin.transform.position, Quaternion.identity) as GameObject;
                     isInAppProcessRunning = true;
-                    string str1 = null;
-                    string str2 = null;
                     guiManager.UpdateNumberOfcoins();
                     player.playerCareerStatus.totalcoin = guiManager.NumberofCoins;
                     isInAppProcessRunning =false;
@@ -1024,8 +1022,6 @@ public class GuiEventManager : MonoBehaviour
                 {
 
                     Destroy(oldwallPaperSaving);
-
-                    Texture2D texture = null;
                 }
                 if (name == "RateApplication")
                 {
@@ -1048,8 +1044,6 @@ public class GuiEventManager : MonoBehaviour
     public void ByCoin1()
     {
         isInAppProcessRunning = true;
-            string str1 = null;
-            string str2 = null;
         if (instance.isball)
         {
             switch (costindex)

@@ -123,7 +123,6 @@ public class MainMenuRewardMob : MonoBehaviour {
 		UpdateTrophyTexture ();
 		ChangeCareerStatus ();
 
-		string processorType = SystemInfo.processorType;
 		if (PlayerPrefs.GetInt ("Sound") == 0) {
 			GuiEventManager.instance.isvolume = true;
 			AudioListener.volume = 1f;

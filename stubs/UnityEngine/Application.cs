@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not Unity's code): the static services — Application, Screen, Time (simulated),
-// Random (seedable), Debug (to standard error), PlayerPrefs (in memory or in a file), AudioListener, SystemInfo.
+// Random (seedable), Debug (to standard error), PlayerPrefs (in memory or in a file), AudioListener.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -104,10 +104,5 @@ namespace UnityEngine
     public static class AudioListener
     {
         public static float volume { get; set; } = 1;
-    }
-
-    public static class SystemInfo
-    {
-        public static string processorType => "Stand-in CPU";
     }
 }
