@@ -184,7 +184,7 @@ public class GameOverScreenHandler : GUIItemsManager {
 		
 		StatusTransform = _CareerStatus.localScale;
 		
-		StatusTransform.x = (float)(1 * GuiEventManager.instance.player.playerCareerStatus.xpPercentage/100f );
+		StatusTransform.x = GuiEventManager.instance.player.playerCareerStatus.xpPercentage/100f;
 		
 		_CareerStatus.localScale = StatusTransform;
 

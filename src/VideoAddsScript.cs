@@ -175,7 +175,7 @@ public class VideoAddsScript : MonoBehaviour
                 }
             }
         }
-        else if (GameManager.instance._gameScreen == default(GameScreen))
+        else if (GameManager.instance._gameScreen == GameScreen.mainMenu)
         {
             guiManager.extraCoins += 50;
             guiManager.UpdateNumberOfcoins();

@@ -66,8 +66,8 @@ public class guiTextManager : MonoBehaviour
 		// shows the running total against GuiEventManager.cost.
 		if(isitemDetail)
 		{
-			totalcoins.GetComponent<GUIText>().text=GuiEventManager.instance.player.playerCareerStatus.totalcoin.ToString();
-			coinneeded.GetComponent<GUIText>().text=GuiEventManager.cost.ToString();
+			totalcoins.text=GuiEventManager.instance.player.playerCareerStatus.totalcoin.ToString();
+			coinneeded.text=GuiEventManager.cost.ToString();
 		}
 		if(isArcadePenaltyGameOver)
 		{
