@@ -28,7 +28,7 @@ public static class Blank
                     array.SetValue(Make(type.GetElementType(), field.Name + i, component.transform), i);
                 field.SetValue(component, array);
             }
-            else if (typeof(UnityEngine.Object).IsAssignableFrom(type) && (UnityEngine.Object)field.GetValue(component) == null && (spec != null || Shown(type)))
+            else if (typeof(UnityEngine.Object).IsAssignableFrom(type) && (UnityEngine.Object)field.GetValue(component) == null && (spec != null || IsShownElement(type)))
                 field.SetValue(component, Make(type, field.Name, component.transform));
         }
         return component;
@@ -71,7 +71,7 @@ public static class Blank
         return new Texture2D(1, 1) { name = name };
     }
 
-    static bool Shown(Type type)
+    static bool IsShownElement(Type type)
     {
         return !typeof(Component).IsAssignableFrom(type) ? type != typeof(GameObject) : typeof(GUIElement).IsAssignableFrom(type) || type == typeof(Transform) || type.Namespace == "UnityEngine.UI";
     }

@@ -109,7 +109,7 @@ public class GameOverScreenHandler : GUIItemsManager {
 	private GameObject ButtonPosGameOver;
 
 	public Transform _CareerStatus;
-	private Vector3 StatusTransform;
+	private Vector3 StatusScale;
 	
 	private int _GoalCount;
 	private int RewardCount;
@@ -182,11 +182,11 @@ public class GameOverScreenHandler : GUIItemsManager {
 		ChangeContentForDiffrentGameOver();
 		UpdateText();
 		
-		StatusTransform = _CareerStatus.localScale;
+		StatusScale = _CareerStatus.localScale;
 		
-		StatusTransform.x = GuiEventManager.instance.player.playerCareerStatus.xpPercentage/100f;
+		StatusScale.x = GuiEventManager.instance.player.playerCareerStatus.xpPercentage/100f;
 		
-		_CareerStatus.localScale = StatusTransform;
+		_CareerStatus.localScale = StatusScale;
 
 		ChangeCareerStatus();
 

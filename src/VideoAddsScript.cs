@@ -62,8 +62,8 @@ public class VideoAddsScript : MonoBehaviour
     {
         if (System.DateTime.Now <= System.DateTime.Parse(GetVideoAdTime()))
         {
-            var dt1 = System.DateTime.Parse(GetVideoAdTime());
-            Timer = -System.DateTime.Now.Subtract(dt1).Hours + ":" + -System.DateTime.Now.Subtract(dt1).Minutes + ":" + -System.DateTime.Now.Subtract(dt1).Seconds;
+            var videoAdTime = System.DateTime.Parse(GetVideoAdTime());
+            Timer = -System.DateTime.Now.Subtract(videoAdTime).Hours + ":" + -System.DateTime.Now.Subtract(videoAdTime).Minutes + ":" + -System.DateTime.Now.Subtract(videoAdTime).Seconds;
         }
         else if (System.DateTime.Now > System.DateTime.Parse(GetVideoAdTime()))
         {
